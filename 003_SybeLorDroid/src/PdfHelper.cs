@@ -1,0 +1,37 @@
+using System;
+
+using SybeLor.Objects.Enums;
+using SybeLor.BusinessLayer.Helpers;
+using SybeLor.Droid.outweb01.mirelin.net;
+
+namespace SybeLor.Droid
+{
+	public class PdfHelper : BasePdfHelper
+	{
+		private SelmetraRequest _service;
+
+		public PdfHelper(WebserviceCallResult onResult, CultureEnum c) : base(onResult, c)
+		{
+			_service = new SelmetraRequest();
+		}
+
+		protected override void SendPdf(string email, string articleId)
+		{
+			// The culture is sent as its integer value. Completion is handled in
+			// AsyncCallBackPdfCompleted.
+			_service.BeginSendPdf(email, articleId, (int)culture, new AsyncCallback(AsyncCallBackPdfCompleted), null);	
+
+		}
+
+		/// <summary>
+		/// Passes true on any completion without reading the result, and does nothing when onResult
+		/// is null.
+		/// </summary>
+		void AsyncCallBackPdfCompleted(IAsyncResult result)
+		{
+			if (onResult != null) {
+				onResult(true);
+			}
+		}
+	}
+}
