@@ -15,11 +15,11 @@ namespace Selmetra.BusinessLayer
         {
             switch (culture)
             {
-                case CultureEnum.UK:
+                case CultureEnum.en_GB:
                     return "en";
-                case CultureEnum.DE:
+                case CultureEnum.de_DE:
                     return "de";
-                case CultureEnum.FR:
+                case CultureEnum.fr_FR:
                     return "fr";
                 default:
                     return "en";

@@ -17,9 +17,9 @@ namespace SybeLor.BusinessLayer
         {
             switch (culture)
             {
-                case CultureEnum.fr_CH:
+                case CultureEnum.fr_FR:
                     return "ios_client_fr";
-                case CultureEnum.de_CH:
+                case CultureEnum.de_DE:
                     return "ios_client_de";
                 default:
                     return "ios_client";
