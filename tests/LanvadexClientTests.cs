@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.IO;
+using Lanvadex;
+using SQLite;
+using Xunit;
+
+namespace SybeLor.Tests
+{
+    [Collection("sync server")]
+    public class LanvadexClientTests
+    {
+        const string Scheme = "{\"scheme_type\":\"table\",\"table\":\"users\"}";
+        const string Password = "PASSWORD_PLACEHOLDER";
+        readonly string localFile = Path.Combine(TestHome.Fresh(), "client.sqlite3");
+
+        [Fact]
+        public void SyncFillsAnEmptyFileAndReportsThePhasesInOrder()
+        {
+            var phases = new List<int>();
+            LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password,
+                (token, phase, soFar, total) => { if (!phases.Contains(phase)) phases.Add(phase); });
+
+            Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, phases);
+            using (var db = new SQLiteConnection(localFile))
+                Assert.Equal(15, db.ExecuteScalar<int>("SELECT count(*) FROM syncMeasurement"));
+        }
+
+        [Fact]
+        public void ARefusedLoginArrivesAsLanvadexExceptionWithTheLibrarysTexts()
+        {
+            var e = Assert.ThrowsAny<LanvadexException>(() =>
+                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", "wrong"));
+            Assert.Equal(712, e.ErrorCode);
+            Assert.Equal("AuthenticationFailed", e.ErrorString);
+            Assert.Contains("401", e.ErrorDetails);
+        }
+
+        [Fact]
+        public void AnUnknownDatabaseFileIsDbfileNotFound()
+        {
+            var e = Assert.ThrowsAny<LanvadexException>(() =>
+                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "no_such_file", Scheme, "ios_client", Password));
+            Assert.Equal((int)LanvadexResult.DbfileNotFound, e.ErrorCode);
+        }
+
+        [Fact]
+        public void CancelFromTheCallbackEndsTheSyncWithCancelled()
+        {
+            var e = Assert.ThrowsAny<LanvadexException>(() =>
+                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password,
+                    (token, phase, soFar, total) => { if (phase == (int)LanvadexPhase.WaitingForResponse) LanvadexClient.Cancel(token); }));
+            Assert.Equal(14024, e.ErrorCode);
+            Assert.False(File.Exists(localFile));
+        }
+
+        [Fact]
+        public void QuarantineCallsAnswerThatNothingIsHeldBack()
+        {
+            LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password);
+            Assert.Equal(0, LanvadexClient.QuarantineSinceLastSync(localFile, null));
+            Assert.False(LanvadexClient.SyncQuarantine(localFile, null, 0, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password));
+            LanvadexClient.DeleteQuarantine(localFile, null, 0);
+        }
+
+        [Fact]
+        public void ALocalFileThatIsNoDatabaseIsWrongDbfile()
+        {
+            File.WriteAllText(localFile, "this is not a database file, just some text that is long enough to fail the header check");
+            var e = Assert.ThrowsAny<LanvadexException>(() =>
+                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password));
+            Assert.Equal(4040, e.ErrorCode);
+        }
+    }
+}
