@@ -7,7 +7,6 @@ using Android.Content.PM;
 
 using Android.Net;
 using Android.OS;
-using Android.Provider;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
@@ -36,7 +35,7 @@ namespace SybeLor.Droid
 		/// </summary>
 		public static ActionBarDrawerToggle _drawerToggle;
 
-		Tabs _menuIndex = Tabs.Unknown;
+		Tabs _menuIndex = Tabs.None;
 
 		public static string EXTRA_MENU = "menu_index";
 
@@ -66,11 +65,11 @@ namespace SybeLor.Droid
 
 			InitNavigation ();
 			// Saved state takes precedence over the launching intent. A missing extra yields
-			// Tabs.Unknown, which navigateTo ignores.
+			// Tabs.None, which navigateTo ignores.
 			if (bundle != null)
 				_menuIndex = (Tabs)bundle.GetInt (EXTRA_MENU);
 			else
-				_menuIndex = (Tabs)Intent.GetIntExtra (EXTRA_MENU, (int)Tabs.Unknown);
+				_menuIndex = (Tabs)Intent.GetIntExtra (EXTRA_MENU, (int)Tabs.None);
 		}
 
         protected override void OnStart ()
@@ -131,7 +130,7 @@ namespace SybeLor.Droid
         /// </summary>
 		public void navigateTo (Tabs tab, bool shouldAddToBackStack = true)
 		{
-			if (tab == Tabs.Unknown)
+			if (tab == Tabs.None)
 				return;
 
 			// The index is recorded before committing, so a save that happens right after
@@ -142,22 +141,22 @@ namespace SybeLor.Droid
 
                 case Tabs.Measurements:
                         TabMeasurement measurement = new TabMeasurement(null, false);
-                        ft.Replace(Resource.Id.content, measurement);
+                        ft.Replace(Resource.Id.content_frame, measurement);
                         TrackPageView("Measurements");
                         break;
                 case Tabs.Knowledge:
                         TabKnowledge tabKnowledge = new TabKnowledge();
-                        ft.Replace(Resource.Id.content, tabKnowledge);
+                        ft.Replace(Resource.Id.content_frame, tabKnowledge);
                         TrackPageView("Knowledge");
                         break;
                 case Tabs.Settings:
                         TabSettings settings = new TabSettings();
-                        ft.Replace(Resource.Id.content, settings);
+                        ft.Replace(Resource.Id.content_frame, settings);
                         TrackPageView("Settings");
                         break;
-                case Tabs.AboutSelmetra:
+                case Tabs.About:
                         Fragments.About.TabAbout aboutSelmetra = new Fragments.About.TabAbout();
-                        ft.Replace(Resource.Id.content, aboutSelmetra);
+                        ft.Replace(Resource.Id.content_frame, aboutSelmetra);
                         TrackPageView("AboutSelmetra");
                         break;
 			}

@@ -5,14 +5,10 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using SybeLor.Objects.Models;
-using SybeLor.Objects.Repositories;
 using SybeLor.BusinessLayer;
-using SybeLor.Objects.Repositories.SQLite;
-using SybeLor.Objects.Classes;
 using Android.Graphics.Drawables;
 using Android.Content.Res;
 using SybeLor.Droid.Classes;
-using SybeLor.Objects.Helpers;
 
 namespace SybeLor.Droid
 {

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Support.V13.App;
 using SybeLor.Droid.Fragments.Measurement;
 
-using Mobile.PersistentClasses;
 using Selmetra.BusinessLayer;
 using SybeLor.BusinessLayer.Handlers;
 using SybeLor.Objects.Interfaces;

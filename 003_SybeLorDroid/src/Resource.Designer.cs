@@ -270,6 +270,54 @@ namespace SybeLor.Droid {
 			// aapt resource value: 0x7f02002d
 			public const int Yellow_Button_textcolor = 2130837549;
 			
+			// aapt resource value: 0x7f02002e
+			public const int ab_dots = 2130837550;
+			
+			// aapt resource value: 0x7f02002f
+			public const int ab_wifi_callout_bottomline = 2130837551;
+			
+			// aapt resource value: 0x7f020030
+			public const int appbar_favorite = 2130837552;
+			
+			// aapt resource value: 0x7f020031
+			public const int appbar_favorite_mark = 2130837553;
+			
+			// aapt resource value: 0x7f020032
+			public const int btn_drill = 2130837554;
+			
+			// aapt resource value: 0x7f020033
+			public const int btn_drill_d = 2130837555;
+			
+			// aapt resource value: 0x7f020034
+			public const int dropdown_close = 2130837556;
+			
+			// aapt resource value: 0x7f020035
+			public const int dropdown_open = 2130837557;
+			
+			// aapt resource value: 0x7f020036
+			public const int ic_drawer = 2130837558;
+			
+			// aapt resource value: 0x7f020037
+			public const int icon_lightbulb = 2130837559;
+			
+			// aapt resource value: 0x7f020038
+			public const int icon_manual = 2130837560;
+			
+			// aapt resource value: 0x7f020039
+			public const int icon_measurement = 2130837561;
+			
+			// aapt resource value: 0x7f02003a
+			public const int icon_measurements = 2130837562;
+			
+			// aapt resource value: 0x7f02003b
+			public const int icon_products = 2130837563;
+			
+			// aapt resource value: 0x7f02003c
+			public const int icon_tips = 2130837564;
+			
+			// aapt resource value: 0x7f02003d
+			public const int push_icon = 2130837565;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -559,6 +607,249 @@ namespace SybeLor.Droid {
 			// aapt resource value: 0x7f0c0001
 			public const int vertical = 2131492865;
 			
+			// aapt resource value: 0x7f0c005d
+			public const int ButtonMarkAsFavorite = 2131492957;
+			
+			// aapt resource value: 0x7f0c005e
+			public const int Cancel = 2131492958;
+			
+			// aapt resource value: 0x7f0c005f
+			public const int CultureSpinner = 2131492959;
+			
+			// aapt resource value: 0x7f0c0060
+			public const int DisplayName = 2131492960;
+			
+			// aapt resource value: 0x7f0c0061
+			public const int Icon = 2131492961;
+			
+			// aapt resource value: 0x7f0c0062
+			public const int Name = 2131492962;
+			
+			// aapt resource value: 0x7f0c0063
+			public const int NavIcon = 2131492963;
+			
+			// aapt resource value: 0x7f0c0064
+			public const int NavText = 2131492964;
+			
+			// aapt resource value: 0x7f0c0065
+			public const int Pdfs = 2131492965;
+			
+			// aapt resource value: 0x7f0c0066
+			public const int Share = 2131492966;
+			
+			// aapt resource value: 0x7f0c0067
+			public const int ShowOverview = 2131492967;
+			
+			// aapt resource value: 0x7f0c0068
+			public const int Title = 2131492968;
+			
+			// aapt resource value: 0x7f0c0069
+			public const int View = 2131492969;
+			
+			// aapt resource value: 0x7f0c006a
+			public const int agreeCheckBox = 2131492970;
+			
+			// aapt resource value: 0x7f0c006b
+			public const int allowToSendEmail = 2131492971;
+			
+			// aapt resource value: 0x7f0c006c
+			public const int blockScrollView = 2131492972;
+			
+			// aapt resource value: 0x7f0c006d
+			public const int blockTitle = 2131492973;
+			
+			// aapt resource value: 0x7f0c006e
+			public const int blockcontent_btn = 2131492974;
+			
+			// aapt resource value: 0x7f0c006f
+			public const int btnAbout = 2131492975;
+			
+			// aapt resource value: 0x7f0c0070
+			public const int btnAboutTxt = 2131492976;
+			
+			// aapt resource value: 0x7f0c0071
+			public const int btnAcceptTAC = 2131492977;
+			
+			// aapt resource value: 0x7f0c0072
+			public const int btnAcceptTAC2 = 2131492978;
+			
+			// aapt resource value: 0x7f0c0073
+			public const int btnKnowldgeTitulo = 2131492979;
+			
+			// aapt resource value: 0x7f0c0074
+			public const int btnKnowldgeTxt = 2131492980;
+			
+			// aapt resource value: 0x7f0c0075
+			public const int btnKnowledge = 2131492981;
+			
+			// aapt resource value: 0x7f0c0076
+			public const int btnMeasure = 2131492982;
+			
+			// aapt resource value: 0x7f0c0077
+			public const int btnMeasureTitulo = 2131492983;
+			
+			// aapt resource value: 0x7f0c0078
+			public const int btnMeasureTxt = 2131492984;
+			
+			// aapt resource value: 0x7f0c0079
+			public const int btnNewsLetter = 2131492985;
+			
+			// aapt resource value: 0x7f0c007a
+			public const int btnNewsLetterTitulo = 2131492986;
+			
+			// aapt resource value: 0x7f0c007b
+			public const int btnNewsLetterTxt = 2131492987;
+			
+			// aapt resource value: 0x7f0c007c
+			public const int btnPrivacy = 2131492988;
+			
+			// aapt resource value: 0x7f0c007d
+			public const int btnSystemTitulo = 2131492989;
+			
+			// aapt resource value: 0x7f0c007e
+			public const int btnSystemTxt = 2131492990;
+			
+			// aapt resource value: 0x7f0c007f
+			public const int btnTerms = 2131492991;
+			
+			// aapt resource value: 0x7f0c0080
+			public const int container = 2131492992;
+			
+			// aapt resource value: 0x7f0c0081
+			public const int container_parent = 2131492993;
+			
+			// aapt resource value: 0x7f0c0082
+			public const int contentImage = 2131492994;
+			
+			// aapt resource value: 0x7f0c0083
+			public const int continueClicked = 2131492995;
+			
+			// aapt resource value: 0x7f0c0084
+			public const int continueClickedContainter = 2131492996;
+			
+			// aapt resource value: 0x7f0c0085
+			public const int emailInfoTextView = 2131492997;
+			
+			// aapt resource value: 0x7f0c0086
+			public const int emailText = 2131492998;
+			
+			// aapt resource value: 0x7f0c0087
+			public const int emailTitleTextView = 2131492999;
+			
+			// aapt resource value: 0x7f0c0088
+			public const int imgViewZoom = 2131493000;
+			
+			// aapt resource value: 0x7f0c0089
+			public const int kb_measurelist_title = 2131493001;
+			
+			// aapt resource value: 0x7f0c008a
+			public const int keyLabel = 2131493002;
+			
+			// aapt resource value: 0x7f0c008b
+			public const int languageInfoTextView = 2131493003;
+			
+			// aapt resource value: 0x7f0c008c
+			public const int languageTitleTextView = 2131493004;
+			
+			// aapt resource value: 0x7f0c008d
+			public const int linearLayout4 = 2131493005;
+			
+			// aapt resource value: 0x7f0c008e
+			public const int mdialog_aboutH1 = 2131493006;
+			
+			// aapt resource value: 0x7f0c008f
+			public const int mdialog_aboutH2 = 2131493007;
+			
+			// aapt resource value: 0x7f0c0090
+			public const int mdialog_aboutH3 = 2131493008;
+			
+			// aapt resource value: 0x7f0c0091
+			public const int mdialog_aboutH41 = 2131493009;
+			
+			// aapt resource value: 0x7f0c0092
+			public const int mdialog_aboutH5 = 2131493010;
+			
+			// aapt resource value: 0x7f0c0093
+			public const int mdialog_aboutH51 = 2131493011;
+			
+			// aapt resource value: 0x7f0c0094
+			public const int mdialog_aboutHV = 2131493012;
+			
+			// aapt resource value: 0x7f0c0095
+			public const int mdialog_aboutP1 = 2131493013;
+			
+			// aapt resource value: 0x7f0c0096
+			public const int mdialog_aboutP2 = 2131493014;
+			
+			// aapt resource value: 0x7f0c0097
+			public const int mdialog_aboutP3 = 2131493015;
+			
+			// aapt resource value: 0x7f0c0098
+			public const int mdialog_aboutP4 = 2131493016;
+			
+			// aapt resource value: 0x7f0c0099
+			public const int measurementRow_title = 2131493017;
+			
+			// aapt resource value: 0x7f0c009a
+			public const int navigationDrawer = 2131493018;
+			
+			// aapt resource value: 0x7f0c009b
+			public const int navigationMenu = 2131493019;
+			
+			// aapt resource value: 0x7f0c009c
+			public const int newsletterTextView = 2131493020;
+			
+			// aapt resource value: 0x7f0c009d
+			public const int overlayTitle = 2131493021;
+			
+			// aapt resource value: 0x7f0c009e
+			public const int scrollView1 = 2131493022;
+			
+			// aapt resource value: 0x7f0c009f
+			public const int search = 2131493023;
+			
+			// aapt resource value: 0x7f0c00a0
+			public const int splashScroll = 2131493024;
+			
+			// aapt resource value: 0x7f0c00a1
+			public const int subscribeButton = 2131493025;
+			
+			// aapt resource value: 0x7f0c00a2
+			public const int toggle_button = 2131493026;
+			
+			// aapt resource value: 0x7f0c00a3
+			public const int toggle_container = 2131493027;
+			
+			// aapt resource value: 0x7f0c00a4
+			public const int toggle_header = 2131493028;
+			
+			// aapt resource value: 0x7f0c00a5
+			public const int toggle_title = 2131493029;
+			
+			// aapt resource value: 0x7f0c00a6
+			public const int tvPointClick1 = 2131493030;
+			
+			// aapt resource value: 0x7f0c00a7
+			public const int tvPointClick2 = 2131493031;
+			
+			// aapt resource value: 0x7f0c00a8
+			public const int tv_load = 2131493032;
+			
+			// aapt resource value: 0x7f0c00a9
+			public const int txtContent = 2131493033;
+			
+			// aapt resource value: 0x7f0c00aa
+			public const int txtMoreInfoSplash = 2131493034;
+			
+			// aapt resource value: 0x7f0c00ab
+			public const int txtMoreInfoSplashSub = 2131493035;
+			
+			// aapt resource value: 0x7f0c00ac
+			public const int valueLabel = 2131493036;
+			
+			// aapt resource value: 0x7f0c00ad
+			public const int vpPager = 2131493037;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -663,6 +954,75 @@ namespace SybeLor.Droid {
 			// aapt resource value: 0x7f030019
 			public const int ZoomImage = 2130903065;
 			
+			// aapt resource value: 0x7f03001a
+			public const int FavoritesRow = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int Loading_Dialog = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int Main = 2130903068;
+			
+			// aapt resource value: 0x7f03001d
+			public const int MeasurementFragment = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int MeasurementRow = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int MeasurementStepPager = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int activity_knowledgelist = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int activity_knowledgelist_item = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int activity_zoom_image = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int block_pdf = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int block_pdfs = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int blocktext_content_button = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int blocktext_toggle_section = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int dialog_share = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int fragment_generic_container = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int mdialog_about = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int measurement_block_image = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int measurement_block_keyvalue = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int measurement_block_text = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int measurement_block_title = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int measurement_detail = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int search_result_item = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int sliding_menu_row = 2130903088;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -678,6 +1038,12 @@ namespace SybeLor.Droid {
 			
 			// aapt resource value: 0x7f0b0001
 			public const int SearchActivityMenu = 2131427329;
+			
+			// aapt resource value: 0x7f0b0002
+			public const int ContentAction = 2131427330;
+			
+			// aapt resource value: 0x7f0b0003
+			public const int main = 2131427331;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -899,6 +1265,78 @@ namespace SybeLor.Droid {
 			// aapt resource value: 0x7f040013
 			public const int splash_settings_title = 2130968595;
 			
+			// aapt resource value: 0x7f040046
+			public const int ErrorEmailMessage = 2130968646;
+			
+			// aapt resource value: 0x7f040047
+			public const int Language_AlertDialog_Cancenl_Button = 2130968647;
+			
+			// aapt resource value: 0x7f040048
+			public const int Language_AlertDialog_Message = 2130968648;
+			
+			// aapt resource value: 0x7f040049
+			public const int Language_AlertDialog_Ok_Button = 2130968649;
+			
+			// aapt resource value: 0x7f04004a
+			public const int Language_AlertDialog_Title = 2130968650;
+			
+			// aapt resource value: 0x7f04004b
+			public const int MAIL_Subject = 2130968651;
+			
+			// aapt resource value: 0x7f04004c
+			public const int MyFavorites = 2130968652;
+			
+			// aapt resource value: 0x7f04004d
+			public const int PHONE_Selmetra = 2130968653;
+			
+			// aapt resource value: 0x7f04004e
+			public const int Settings_ActionBar_Title = 2130968654;
+			
+			// aapt resource value: 0x7f04004f
+			public const int URL_Selmetra = 2130968655;
+			
+			// aapt resource value: 0x7f040050
+			public const int URL_SelmetraJobOpportunities = 2130968656;
+			
+			// aapt resource value: 0x7f040051
+			public const int drawerClosed = 2130968657;
+			
+			// aapt resource value: 0x7f040052
+			public const int drawerOpen = 2130968658;
+			
+			// aapt resource value: 0x7f040053
+			public const int knowledge_default_step_name = 2130968659;
+			
+			// aapt resource value: 0x7f040054
+			public const int manual_nav = 2130968660;
+			
+			// aapt resource value: 0x7f040055
+			public const int measurements_nav = 2130968661;
+			
+			// aapt resource value: 0x7f040056
+			public const int menu_about = 2130968662;
+			
+			// aapt resource value: 0x7f040057
+			public const int menu_test_guide = 2130968663;
+			
+			// aapt resource value: 0x7f040058
+			public const int products_nav = 2130968664;
+			
+			// aapt resource value: 0x7f040059
+			public const int screenname_classsession = 2130968665;
+			
+			// aapt resource value: 0x7f04005a
+			public const int splash_loading = 2130968666;
+			
+			// aapt resource value: 0x7f04005b
+			public const int the_pdf_has_been_requested = 2130968667;
+			
+			// aapt resource value: 0x7f04005c
+			public const int tips_nav = 2130968668;
+			
+			// aapt resource value: 0x7f04005d
+			public const int you_need_to_add_your_email = 2130968669;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -953,6 +1391,9 @@ namespace SybeLor.Droid {
 			
 			// aapt resource value: 0x7f08000e
 			public const int Widget_CirclePageIndicator = 2131230734;
+			
+			// aapt resource value: 0x7f08000f
+			public const int dialog_share = 2131230735;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -12,7 +12,6 @@ using Android.Widget;
 using Android.Webkit;
 using Java.Lang;
 using Android.Graphics;
-using Android.Locations;
 using Android.Graphics.Drawables;
 
 namespace SybeLor.Droid

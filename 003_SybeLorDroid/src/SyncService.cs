@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using SybeLor.BusinessLayer;
-using SybeLor.BusinessLayer.Exceptions;
 using System.ComponentModel;
 using SybeLor.Droid.Classes;
 

@@ -2,7 +2,6 @@ using System;
 
 using Android.App;
 using Android.OS;
-using SybeLor.BusinessLayer.Managers;
 using SybeLor.Objects.Interfaces;
 using SybeLor.Droid.Activities;
 using SybeLor.Droid.Classes.Analytics;
@@ -31,7 +30,7 @@ namespace SybeLor.Droid
             Tracker.TrackPageView(namePage);
         }
 
-        public void TrackEvent(string category, string action, string label, int value)
+        public void TrackEvent(string category, string action, string label = null, int value = 0)
         {
             Tracker.TrackEvent(category, action, label, value);
         }

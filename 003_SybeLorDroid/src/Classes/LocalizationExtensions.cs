@@ -7,7 +7,6 @@ using Android.App;
 using SybeLor.Objects.Interfaces;
 using SybeLor.BusinessLayer;
 using SybeLor.Objects.Enums;
-using SybeLor.Objects.Helpers;
 
 namespace SybeLor.Droid.Classes
 {
@@ -27,10 +26,10 @@ namespace SybeLor.Droid.Classes
         public static event CultureChangedEventHandler CultureChanged;
 
         /// <summary>
-        /// Starts as en_US, so SetCulture does nothing when en_US is stored, even if the device
+        /// Starts as en_GB, so SetCulture does nothing when en_GB is stored, even if the device
         /// locale differs.
         /// </summary>
-        public static CultureEnum CULTURE_ID = CultureEnum.en_US;
+        public static CultureEnum CULTURE_ID = CultureEnum.en_GB;
         private const string _prefsFile = "selmetra_prefs";
         private const string _culture = "Culture";
 
@@ -45,7 +44,7 @@ namespace SybeLor.Droid.Classes
                 IGoogleTracker gt = ServiceLocator.Instance.Resolve<IGoogleTracker>();
                 gt.TrackEvent("Settings", "Language", culture.ToString(), 1);
                 SaveLocale (culture);
-                // Built from the enum name, for example en_US, taken as one language tag with no
+                // Built from the enum name, for example en_GB, taken as one language tag with no
                 // separate country.
                 var ci = new Java.Util.Locale(culture.ToString());
                 var resources = Application.Context.Resources;
@@ -85,7 +84,7 @@ namespace SybeLor.Droid.Classes
             var prefs = Application.Context.GetSharedPreferences (_prefsFile, FileCreationMode.Private);
 
 			// With nothing stored, the device locale string is used, for example "en_US". If it
-			// names no enum member, en_US is returned.
+			// names no enum member, en_GB is returned.
 			string cult = prefs.GetString (_culture, Java.Util.Locale.Default.ToString ());
 			CultureEnum ret;
 			if(Enum.TryParse(cult, out ret))
@@ -94,7 +93,7 @@ namespace SybeLor.Droid.Classes
 			}
 			else
 			{
-				return CultureEnum.en_US;
+				return CultureEnum.en_GB;
 			}
         }
     }

@@ -93,8 +93,8 @@ namespace SybeLor.Droid.Activities.Splash
 		/// </summary>
 		void HandleMeasureClicked (object sender, EventArgs e)
 		{
-			_menu = Tabs.Measure;
-			NavigateToPage(Tabs.Measure);
+			_menu = Tabs.Measurements;
+			NavigateToPage(Tabs.Measurements);
 		}
 
 		void HandleKnowledgeClicked (object sender, EventArgs e)

@@ -102,7 +102,7 @@ namespace SybeLor.Droid.Fragments.Knowledge
             // Articles are shown from step 1; the detail fragment is built for that step with
             // dropdown sections.
             List<MeasurementStep> tbTypes = handler.GetAllContentBlocksForStep(1);
-            MeasurementDetail detail = new MeasurementDetail(knowledge.id, knowledgeStep: 1, trackTitle: handler.GetTrackTitle(),allowDropdown: true);
+            MeasurementDetail detail = new MeasurementDetail(knowledge.id, step: 1, title: handler.GetTrackTitle(),isKnowledge: true);
             ActionBarHelper.SetActionBarTitle(trackedActivity.ActionBar, knowledge.Title);
 
             //track the measurement this is the kb part of the fragment
@@ -111,7 +111,7 @@ namespace SybeLor.Droid.Fragments.Knowledge
             trackedActivity.TrackPageView(trackTitle);
            
             // Added to the back stack so the replaced list can come back.
-            trackedActivity.FragmentManager.BeginTransaction().Replace(Resource.Id.fragment_main, detail).AddToBackStack(null).Commit();
+            trackedActivity.FragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, detail).AddToBackStack(null).Commit();
             Main.showUpNav();                   
         }
     }

@@ -148,7 +148,7 @@ namespace SybeLor.Droid.Fragments.Measurement
             // section built with the extra true flag.
             switch (block.TextCategory)
             {
-                case Objects.Enums.StepCategory.Result: //2
+                case Objects.Enums.StepCategory.Norms: //2
                     {
                         // Adds the title, then the key and value row, then the generic text and
                         // image content, in that order.
@@ -157,21 +157,21 @@ namespace SybeLor.Droid.Fragments.Measurement
                         disposables.AddRange(BlockGeneric.AddGenericBlockToContainer(Activity, container, block));
                         break;
                     }
-                case Objects.Enums.StepCategory.Expected: //1      
-                case Objects.Enums.StepCategory.Condition: //4
-                case Objects.Enums.StepCategory.Set: //6
-                case Objects.Enums.StepCategory.Verify: //7
-                case Objects.Enums.StepCategory.Trouble: //8
+                case Objects.Enums.StepCategory.RecommendedInstruments: //1      
+                case Objects.Enums.StepCategory.InDetail: //4
+                case Objects.Enums.StepCategory.Caution: //6
+                case Objects.Enums.StepCategory.Warning: //7
+                case Objects.Enums.StepCategory.Note: //8
                     //All hideable sections
                     var hideableSection = new BlockToggleSection(Activity, block.Title, container, _scrollView);
                     disposables.AddRange(BlockGeneric.AddGenericBlockToContainer(Activity, hideableSection.container, block));
                     break;
-                case Objects.Enums.StepCategory.Important: //3  
-                case Objects.Enums.StepCategory.Setup: //5
+                case Objects.Enums.StepCategory.Summary: //3  
+                case Objects.Enums.StepCategory.Introduction: //5
                     var titleTXT = new BlockTitle(Activity, container, block.Title);
                     disposables.AddRange(BlockGeneric.AddGenericBlockToContainer(Activity, container, block));
                     break;
-                case Objects.Enums.StepCategory.Pdf:
+                case Objects.Enums.StepCategory.PDF:
                     var hidePdf = new BlockToggleSection(Activity, block.Title, container, _scrollView, true);
                     // PDF blocks add no generic content, and nothing is registered for Remove.
                     var pdfBlock = new BlockPDF((TrackedActivity)Activity, block.PdfItems, hidePdf.container);

@@ -7,7 +7,6 @@ using Android.Support.V4.View;
 using Android.Content.Res;
 using Android.OS;
 using SybeLor.Droid.Fragments.Measurement.ViewPageIndicator;
-using Mobile.PersistentClasses;
 using Selmetra.BusinessLayer;
 using Selmetra.Objects;
 using Android.Content;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using SybeLor.Objects.Repositories;
 using Android.Support.V4.App;
 using Application = Android.App.Application;
 using SybeLor.Droid;
@@ -131,7 +130,7 @@ namespace SybeLor.Droid.Fragments.Measurement
 
                 ((TrackedActivity)this.Activity).TrackPageView(string.Format("Measurements/{0}", "MyFavorites"));
                 FragmentManager.BeginTransaction()
-                       .Replace(Resource.Id.contenFrame, favorites)
+                       .Replace(Resource.Id.content_frame, favorites)
                        .AddToBackStack(null)
                        .Commit();
                 return;
@@ -146,7 +145,7 @@ namespace SybeLor.Droid.Fragments.Measurement
 
 				((TrackedActivity)this.Activity).TrackPageView(string.Format("Measurements/{0}", measurement.Title));
 				FragmentManager.BeginTransaction()
-							.Replace(Resource.Id.contenFrame, tab)
+							.Replace(Resource.Id.content_frame, tab)
 							.AddToBackStack(null)
 							.Commit();
 			}
@@ -165,7 +164,7 @@ namespace SybeLor.Droid.Fragments.Measurement
 				((TrackedActivity)this.Activity).TrackPageView(handler.GetTrackTitle());
 				
 				FragmentManager.BeginTransaction()
-							.Replace(Resource.Id.contenFrame, stepPager)
+							.Replace(Resource.Id.content_frame, stepPager)
 							.AddToBackStack(null)
 							.Commit();
 				Main.showUpNav();

@@ -7,7 +7,6 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Java.IO;
 
 using SybeLor.BusinessLayer.Handlers;
 using SybeLor.BusinessLayer.Repositories;
@@ -138,7 +137,7 @@ namespace SybeLor.Droid.Fragments.Search
 
 		private async void OnMeasurementListItemClick(SearchResultItem searchResultItem)
 		{
-			Measurement m = await repositoryMeasurement.GetMeasurementAsync(searchResultItem.Id);
+			SybeLor.Objects.Models.Measurement m = await repositoryMeasurement.GetMeasurementAsync(searchResultItem.Id);
 
 			// Measurements with sub-measurements open in tabs. Others load their properties first
 			// and open the step pager.

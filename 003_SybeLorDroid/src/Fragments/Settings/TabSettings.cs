@@ -5,7 +5,6 @@ using Android.Widget;
 using SybeLor.Droid.Classes;
 using SybeLor.Droid.Classes.Data;
 using SybeLor.Objects.Enums;
-using SybeLor.Objects.General;
 using Java.Lang;
 using System;
 using Android.Views.InputMethods;
