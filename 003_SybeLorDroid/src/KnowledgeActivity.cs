@@ -92,8 +92,9 @@ namespace SybeLor.Droid
             RepositoryKnowledge repository;
             repository = new RepositoryKnowledge(LocalizationExtensions.CULTURE_ID);
             // The await returns control before the article is loaded, so OnStart can run while _k
-            // is still null.
+            // is still null; the article is then shown here once it has loaded.
             _k = await repository.GetKnowledge(_knowledgeId);
+            KnowledgeListFragment.ShowKnowledgeFragment(_k, this);
 
             // The home button itself stays disabled while the up arrow shows; any menu item closes
             // the screen.
@@ -141,8 +142,9 @@ namespace SybeLor.Droid
             // The article fragment is shown on every start, not only the first.
             base.OnStart();
 
-            // Replace with our fragment.
-            KnowledgeListFragment.ShowKnowledgeFragment(_k, this);
+            // Replace with our fragment, once the article has loaded.
+            if (_k != null)
+                KnowledgeListFragment.ShowKnowledgeFragment(_k, this);
         }
 	}
 }

@@ -44,6 +44,14 @@ namespace SybeLor.Droid
 			}
 		}
 
+        /// <summary>
+        /// One row more than there are measurements while the favourites row shows.
+        /// </summary>
+        public override int Count
+        {
+            get { return measurements.Count + (ShouldShowFavoritesRow ? 1 : 0); }
+        }
+
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
 			// Every call inflates a fresh row and never reuses convertView, because the two row

@@ -1337,6 +1337,24 @@ namespace SybeLor.Droid {
 			// aapt resource value: 0x7f04005d
 			public const int you_need_to_add_your_email = 2130968669;
 			
+			// aapt resource value: 0x7f04005e
+			public const int overlay_point1 = 2130968670;
+			
+			// aapt resource value: 0x7f04005f
+			public const int overlay_point2 = 2130968671;
+			
+			// aapt resource value: 0x7f040060
+			public const int overlay_title = 2130968672;
+			
+			// aapt resource value: 0x7f040061
+			public const int search = 2130968673;
+			
+			// aapt resource value: 0x7f040062
+			public const int show_overview = 2130968674;
+			
+			// aapt resource value: 0x7f040063
+			public const int splash_moreinfo_sub = 2130968675;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

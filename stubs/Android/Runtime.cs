@@ -409,6 +409,26 @@ namespace Android.Runtime
                 Post(() => ((BroadcastReceiver)Activator.CreateInstance(r.Value)).OnReceive(Application, intent));
         }
 
-        internal static void SetOnline(bool online) { Online = online; }
+        /// <summary>Ends every activity and service of an earlier start, so the app can start afresh.</summary>
+        internal static void Reset()
+        {
+            foreach (var a in Activities.AsEnumerable().Reverse().ToList())
+            {
+                if (a.Resumed) a.PerformPause();
+                if (a.Started) a.PerformStop();
+                a.PerformDestroy();
+            }
+            foreach (var s in Services.Values) s.OnDestroy();
+            lock (queue) queue.Clear();
+            Activities.Clear();
+            Services.Clear();
+            Receivers.Clear();
+            Dialogs.Clear();
+            Notifications.Clear();
+            Online = true;
+            KeyboardShown = false;
+            Landscape = false;
+            strings = null;
+        }
     }
 }

@@ -92,6 +92,7 @@ namespace Android.Support.V4.Widget
         public void CloseDrawer(Views.View drawerView)
         {
             open = false;
+            drawerView.Visibility = ViewStates.Gone;
             if (listener != null) listener.OnDrawerClosed(drawerView);
         }
 
@@ -100,8 +101,6 @@ namespace Android.Support.V4.Widget
             base.AddView(child);
             if (ChildCount == 2) child.Visibility = ViewStates.Gone;
         }
-
-        internal void SyncVisibility() { if (Drawer != null) Drawer.Visibility = open ? ViewStates.Visible : ViewStates.Gone; }
 
         public interface IDrawerListener : IJavaObject
         {
@@ -122,12 +121,16 @@ namespace Android.Support.V4.View
         public abstract void DestroyItem(ViewGroup container, int position, Java.Lang.Object objectValue);
     }
 
-    /// <summary>Shows one page at a time; CurrentItem is clamped to the pages there are.</summary>
+    /// <summary>
+    /// Shows one page at a time, filled on the main queue once the pager is laid out; CurrentItem
+    /// is clamped to the pages there are.
+    /// </summary>
     public class ViewPager : ViewGroup
     {
         PagerAdapter adapter;
         IOnPageChangeListener listener;
-        int current = -1;
+        int current;
+        bool populated;
         Java.Lang.Object shown;
 
         public ViewPager(Context context) : base(context) { }
@@ -136,7 +139,7 @@ namespace Android.Support.V4.View
         public PagerAdapter Adapter
         {
             get { return adapter; }
-            set { adapter = value; current = -1; Show(0); }
+            set { adapter = value; current = 0; populated = false; AndroidHost.Post(() => { if (!populated) Show(current); }); }
         }
 
         public int CurrentItem
@@ -151,9 +154,10 @@ namespace Android.Support.V4.View
         {
             if (adapter == null || adapter.Count == 0) return;
             item = Math.Max(0, Math.Min(item, adapter.Count - 1));
-            if (item == current) return;
-            bool first = current < 0;
+            if (populated && item == current) return;
+            bool first = !populated;
             if (shown != null) adapter.DestroyItem(this, current, shown);
+            populated = true;
             current = item;
             shown = adapter.InstantiateItem(this, item);
             if (!first && listener != null)
