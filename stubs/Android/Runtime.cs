@@ -15,6 +15,7 @@ using Resources = Android.Content.Res.Resources;
 
 [assembly: InternalsVisibleTo("Device")]
 [assembly: InternalsVisibleTo("Services")]
+[assembly: InternalsVisibleTo("SybeLor.Tests")]
 
 namespace Android.Runtime
 {

@@ -147,6 +147,14 @@ namespace Device
             }
             var root = Root(top, dialog);
             var view = Find(root, arg);
+            int nth;
+            if (verb == "tap" && int.TryParse(rest, out nth))
+            {
+                view = Visible(root).Where(v => AndroidHost.IdName(v.Id) == arg).Skip(nth - 1).FirstOrDefault();
+                if (view == null) return "no view " + arg + " " + rest;
+                if (!view.Enabled) return arg + " is disabled";
+                return view.PerformClick() ? null : arg + " does nothing when tapped";
+            }
             if (view == null) return "no view " + arg;
             switch (verb)
             {

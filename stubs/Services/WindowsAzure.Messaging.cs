@@ -18,13 +18,13 @@ namespace WindowsAzure.Messaging
         public void Register(string registrationId, params string[] tags)
         {
             registrations[registrationId] = tags;
-            Console.WriteLine("* notification hub {0}: {1} registered with tags [{2}]", hubName, registrationId, string.Join(", ", tags));
+            Android.Runtime.AndroidHost.Log(string.Format("notification hub {0}: {1} registered with tags [{2}]", hubName, registrationId, string.Join(", ", tags)));
         }
 
         public void UnregisterAll(string registrationId)
         {
             if (registrations.Remove(registrationId))
-                Console.WriteLine("* notification hub {0}: {1} unregistered", hubName, registrationId);
+                Android.Runtime.AndroidHost.Log(string.Format("notification hub {0}: {1} unregistered", hubName, registrationId));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Xamarin
 
         public static void Report(Exception exception, Severity warningLevel)
         {
-            Console.WriteLine("* insights {0}: {1}", warningLevel, exception == null ? "(none)" : exception.GetType().Name + ": " + exception.Message);
+            Android.Runtime.AndroidHost.Log(string.Format("insights {0}: {1}", warningLevel, exception == null ? "(none)" : exception.GetType().Name + ": " + exception.Message));
         }
     }
 }
