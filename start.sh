@@ -15,6 +15,8 @@ fi
 mkdir -p data/home data/sync
 python3 stubs/sync-server/server.py --port 8081 --data data/sync 2>data/sync-server.log &
 servers=$!
+python3 stubs/request-service/server.py --port 80 2>data/request-service.log &
+servers="$servers $!"
 trap 'kill $servers 2>/dev/null || true' EXIT
 for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/8081) 2>/dev/null && break; sleep 0.1; done
 

@@ -33,6 +33,13 @@ namespace SybeLor.Tests
             return Screen;
         }
 
+        /// <summary>Asks for the screen until it shows the text, for answers that come from another thread.</summary>
+        public string WaitFor(string text)
+        {
+            for (int i = 0; i < 40 && !Screen.Contains(text); i++) Do("screen");
+            return Screen;
+        }
+
         /// <summary>What happened beside the screen: activities, dialogs, intents, the push hub.</summary>
         public string Log { get { return log.ToString(); } }
     }

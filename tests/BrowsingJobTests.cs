@@ -4,7 +4,7 @@ using Xunit;
 namespace SybeLor.Tests
 {
     /// <summary>The browsing jobs, each from the app's launch on the device, as a user runs them.</summary>
-    [Collection("sync server")]
+    [Collection("servers")]
     public class BrowsingJobTests
     {
         [Fact]

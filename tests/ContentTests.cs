@@ -16,7 +16,7 @@ namespace SybeLor.Tests
     /// The business layer on the synced content, with the app's services registered as
     /// SelmetraApplication registers them (the app is started on the device for that).
     /// </summary>
-    [Collection("sync server")]
+    [Collection("servers")]
     public class ContentTests
     {
         public ContentTests()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SybeLor.Tests
 {
-    [Collection("sync server")]
+    [Collection("servers")]
     public class LanvadexClientTests
     {
         const string Scheme = "{\"scheme_type\":\"table\",\"table\":\"users\"}";
@@ -17,7 +17,7 @@ namespace SybeLor.Tests
         public void SyncFillsAnEmptyFileAndReportsThePhasesInOrder()
         {
             var phases = new List<int>();
-            LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password,
+            LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password,
                 (token, phase, soFar, total) => { if (!phases.Contains(phase)) phases.Add(phase); });
 
             Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, phases);
@@ -29,7 +29,7 @@ namespace SybeLor.Tests
         public void ARefusedLoginArrivesAsLanvadexExceptionWithTheLibrarysTexts()
         {
             var e = Assert.ThrowsAny<LanvadexException>(() =>
-                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", "wrong"));
+                LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", "wrong"));
             Assert.Equal(712, e.ErrorCode);
             Assert.Equal("AuthenticationFailed", e.ErrorString);
             Assert.Contains("401", e.ErrorDetails);
@@ -39,7 +39,7 @@ namespace SybeLor.Tests
         public void AnUnknownDatabaseFileIsDbfileNotFound()
         {
             var e = Assert.ThrowsAny<LanvadexException>(() =>
-                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "no_such_file", Scheme, "ios_client", Password));
+                LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "no_such_file", Scheme, "ios_client", Password));
             Assert.Equal((int)LanvadexResult.DbfileNotFound, e.ErrorCode);
         }
 
@@ -47,7 +47,7 @@ namespace SybeLor.Tests
         public void CancelFromTheCallbackEndsTheSyncWithCancelled()
         {
             var e = Assert.ThrowsAny<LanvadexException>(() =>
-                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password,
+                LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password,
                     (token, phase, soFar, total) => { if (phase == (int)LanvadexPhase.WaitingForResponse) LanvadexClient.Cancel(token); }));
             Assert.Equal(14024, e.ErrorCode);
             Assert.False(File.Exists(localFile));
@@ -56,9 +56,9 @@ namespace SybeLor.Tests
         [Fact]
         public void QuarantineCallsAnswerThatNothingIsHeldBack()
         {
-            LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password);
+            LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password);
             Assert.Equal(0, LanvadexClient.QuarantineSinceLastSync(localFile, null));
-            Assert.False(LanvadexClient.SyncQuarantine(localFile, null, 0, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password));
+            Assert.False(LanvadexClient.SyncQuarantine(localFile, null, 0, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password));
             LanvadexClient.DeleteQuarantine(localFile, null, 0);
         }
 
@@ -67,7 +67,7 @@ namespace SybeLor.Tests
         {
             File.WriteAllText(localFile, "this is not a database file, just some text that is long enough to fail the header check");
             var e = Assert.ThrowsAny<LanvadexException>(() =>
-                LanvadexClient.Sync(localFile, null, SyncServerFixture.Url, "selmetra_mobile", Scheme, "ios_client", Password));
+                LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password));
             Assert.Equal(4040, e.ErrorCode);
         }
     }

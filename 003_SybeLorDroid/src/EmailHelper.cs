@@ -1,4 +1,5 @@
 using System;
+using SybeLor.BusinessLayer;
 using SybeLor.BusinessLayer.Helpers;
 using SybeLor.Objects.Enums;
 using SybeLor.Droid.outweb01.mirelin.net;
@@ -24,14 +25,16 @@ namespace SybeLor.Droid
         }
 
         /// <summary>
-        /// Reports true whenever the call completes; EndSendEmail is never called, so service
-        /// errors are not seen here.
+        /// Reports whether the call succeeded, read from its result through EndSendEmail.
         /// </summary>
         private void AsyncCallBackCompleted(IAsyncResult result)
         {
             if (onResult != null)
             {
-                onResult(true);
+                bool isSuccess = true;
+                try { service.EndSendEmail(result); }
+                catch (Exception x) { ErrorHandler.HandleError(x); isSuccess = false; }
+                onResult(isSuccess);
             }
         }
 

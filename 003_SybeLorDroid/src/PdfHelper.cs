@@ -1,6 +1,7 @@
 using System;
 
 using SybeLor.Objects.Enums;
+using SybeLor.BusinessLayer;
 using SybeLor.BusinessLayer.Helpers;
 using SybeLor.Droid.outweb01.mirelin.net;
 
@@ -24,13 +25,16 @@ namespace SybeLor.Droid
 		}
 
 		/// <summary>
-		/// Passes true on any completion without reading the result, and does nothing when onResult
+		/// Passes whether the call succeeded, read from its result, and does nothing when onResult
 		/// is null.
 		/// </summary>
 		void AsyncCallBackPdfCompleted(IAsyncResult result)
 		{
 			if (onResult != null) {
-				onResult(true);
+				bool isSuccess = true;
+				try { _service.EndSendPdf(result); }
+				catch (Exception x) { ErrorHandler.HandleError(x); isSuccess = false; }
+				onResult(isSuccess);
 			}
 		}
 	}

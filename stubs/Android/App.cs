@@ -498,6 +498,7 @@ namespace Android.App
         public bool Cancelable { get; set; } = true;
         public bool IsShowing { get; private set; }
         internal View ContentView { get { return content; } }
+        internal Context Owner { get { return context; } }
 
         public void SetContentView(int layoutResID) { content = new LayoutInflater(context).Inflate(layoutResID, null); }
         public void SetContentView(View view) { content = view; }

@@ -81,7 +81,7 @@ namespace Device
         string Do(string verb, string arg, string rest, string line)
         {
             var top = AndroidHost.Top;
-            var dialog = AndroidHost.Dialogs.LastOrDefault();
+            var dialog = AndroidHost.Dialogs.LastOrDefault(d => d.Owner == top);
             switch (verb)
             {
                 case "screen": return null;
@@ -101,6 +101,7 @@ namespace Device
                     return null;
             }
             if (top == null) return "no activity is running";
+            if (dialog != null && (verb == "up" || verb == "menu" || verb == "search")) return "a dialog is open";
             switch (verb)
             {
                 case "back":
@@ -151,9 +152,7 @@ namespace Device
             if (verb == "tap" && int.TryParse(rest, out nth))
             {
                 view = Visible(root).Where(v => AndroidHost.IdName(v.Id) == arg).Skip(nth - 1).FirstOrDefault();
-                if (view == null) return "no view " + arg + " " + rest;
-                if (!view.Enabled) return arg + " is disabled";
-                return view.PerformClick() ? null : arg + " does nothing when tapped";
+                return view == null ? "no view " + arg + " " + rest : TapView(view, arg);
             }
             if (view == null) return "no view " + arg;
             switch (verb)
@@ -195,7 +194,13 @@ namespace Device
         static string Tap(View root, string id)
         {
             var view = Find(root, id);
-            if (view == null) return "no view " + id;
+            return view == null ? "no view " + id : TapView(view, id);
+        }
+
+        /// <summary>As a touch does: the view, or the nearest parent that takes clicks, gets the tap.</summary>
+        static string TapView(View view, string id)
+        {
+            while (view.Parent != null && !view.Clickable && !(view is CompoundButton)) view = view.Parent;
             if (!view.Enabled) return id + " is disabled";
             if (!view.PerformClick()) return id + " does nothing when tapped";
             return null;
@@ -240,7 +245,7 @@ namespace Device
                 sb.Append("   menu: ").AppendLine(string.Join(", ", items.Select(i => AndroidHost.IdName(i.ItemId)
                     + (i.Enabled ? "" : " (disabled)") + (i.ActionView is SearchView && i.Expanded ? " \"" + ((SearchView)i.ActionView).Query + "\"" : ""))));
             Describe(top.ContentView, sb, 1);
-            foreach (var d in AndroidHost.Dialogs)
+            foreach (var d in AndroidHost.Dialogs.Where(d => d.Owner == top))
             {
                 sb.AppendLine("-- dialog" + (d.Cancelable ? "" : " (not cancelable)"));
                 Describe(d.ContentView, sb, 1);

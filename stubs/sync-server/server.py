@@ -69,7 +69,7 @@ def main():
     build(args.data)
     Handler.data_dir = args.data
     server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
-    print("sync-server: listening on port %d" % args.port, flush=True)
+    print("sync-server: listening on port %d" % args.port, file=sys.stderr, flush=True)
     server.serve_forever()
 
 
