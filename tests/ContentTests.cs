@@ -59,6 +59,23 @@ namespace SybeLor.Tests
         }
 
         [Fact]
+        public void ALocalFileThatIsNoDatabaseIsDeletedAndSyncedAgain()
+        {
+            var helper = new SybeLor.Droid.Classes.Data.DatabaseHelper();
+            System.IO.File.WriteAllText(helper.GetDatabasePath(), new string('x', 4096));
+            var events = new List<string>();
+            SyncFailedEventHandler failed = e => events.Add("failed " + ((Lanvadex.LanvadexException)e).ErrorCode);
+            SyncCompletedEventHandler completed = () => events.Add("completed");
+            SyncManager.SyncFailedEvent += failed;
+            SyncManager.SyncCompletedEvent += completed;
+            try { LanvadexSyncHandler.Sync(CultureEnum.en_GB); }
+            finally { SyncManager.SyncFailedEvent -= failed; SyncManager.SyncCompletedEvent -= completed; }
+
+            Assert.Equal(new[] { "failed 4040", "completed" }, events);
+            Assert.Equal(3, new RepositoryMeasurement(CultureEnum.en_GB).GetAllMainMeasurements().Result.Count);
+        }
+
+        [Fact]
         public void MeasurementsComeByCultureAndParent()
         {
             Assert.Equal(new[] { "Insulation resistance", "Loop impedance", "RCD trip time" },
