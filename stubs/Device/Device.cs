@@ -87,7 +87,6 @@ namespace Device
                 case "screen": return null;
                 case "offline": AndroidHost.Online = false; return null;
                 case "online": AndroidHost.Online = true; return null;
-                case "rotate": AndroidHost.Rotate(); return null;
                 case "push":
                     var push = new Intent(Gcm.Client.Constants.IntentFromGcmMessage);
                     push.PutExtra("message", line.Substring(5));
@@ -104,6 +103,7 @@ namespace Device
             if (dialog != null && (verb == "up" || verb == "menu" || verb == "search")) return "a dialog is open";
             switch (verb)
             {
+                case "rotate": AndroidHost.Rotate(); return null;
                 case "back":
                     if (dialog != null) { if (dialog.Cancelable) dialog.Cancel(); return null; }
                     top.OnBackPressed();
