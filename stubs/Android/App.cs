@@ -92,7 +92,6 @@ namespace Android.App
         public LayoutInflater LayoutInflater { get { return new LayoutInflater(this); } }
         public ComponentName ComponentName { get { return new ComponentName(AndroidHost.PackageName, GetType().FullName); } }
         public View CurrentFocus { get { return content.FindFocused(); } }
-        public bool IsFinishing { get; private set; }
         internal View ContentView { get { return content; } }
         internal bool Started { get; private set; }
         internal bool Resumed { get; private set; }
@@ -141,7 +140,6 @@ namespace Android.App
 
         public void Finish()
         {
-            IsFinishing = true;
             AndroidHost.Finish(this);
         }
 
@@ -615,8 +613,6 @@ namespace Android.App
             AndroidHost.Notifications[id] = notification;
             AndroidHost.Log("notification " + id + ": " + notification);
         }
-
-        public void Cancel(int id) { AndroidHost.Notifications.Remove(id); }
     }
 
     [Flags]

@@ -214,7 +214,6 @@ namespace Android.Content.Res
         }
 
         public string GetString(int id) { return AndroidHost.GetString(id); }
-        public string[] GetStringArray(int id) { return AndroidHost.GetStringArray(id); }
 
         public class NotFoundException : Exception
         {

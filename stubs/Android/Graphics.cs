@@ -37,18 +37,11 @@ namespace Android.Graphics
     {
     }
 
-    public class Color
-    {
-        public static implicit operator int(Color c) { return 0; }
-    }
-
     public class Paint : Java.Lang.Object
     {
         public enum Style { Fill = 0, Stroke = 1, FillAndStroke = 2 }
         public Paint() { }
         public Paint(PaintFlags flags) { }
-        public int Color { get; set; }
-        public float StrokeWidth { get; set; }
         internal Style PaintStyle;
         public void SetStyle(Style style) { PaintStyle = style; }
     }

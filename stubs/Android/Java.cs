@@ -27,13 +27,9 @@ namespace Java.Lang
 
         static Object Box(object v) { return new Object { Value = v }; }
         public static implicit operator Object(int value) { return Box(value); }
-        public static implicit operator Object(long value) { return Box(value); }
         public static implicit operator Object(bool value) { return Box(value); }
         public static implicit operator Object(string value) { return value == null ? null : new String(value); }
         public static explicit operator int(Object value) { return Convert.ToInt32(value.Value); }
-        public static explicit operator long(Object value) { return Convert.ToInt64(value.Value); }
-        public static explicit operator bool(Object value) { return (bool)value.Value; }
-        public static explicit operator string(Object value) { return value == null ? null : value.ToString(); }
     }
 
     public sealed class String : Object, ICharSequence
