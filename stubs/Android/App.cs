@@ -98,7 +98,6 @@ namespace Android.App
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) { }
         protected internal virtual void OnStart() { }
-        protected internal virtual void OnRestart() { }
         protected internal virtual void OnResume() { }
         protected internal virtual void OnPause() { }
         protected internal virtual void OnStop() { }
@@ -213,7 +212,6 @@ namespace Android.App
         public bool HasOptionsMenu { get; private set; }
         public View View { get; internal set; }
         public bool IsAdded { get { return Manager != null && Manager.Added.Contains(this); } }
-        public Content.Res.Resources Resources { get { return Content.Res.Resources.Instance; } }
 
         public void SetHasOptionsMenu(bool hasMenu)
         {
@@ -254,8 +252,6 @@ namespace Android.App
             get { return adapter; }
             set { adapter = value; if (list != null) list.Adapter = value; }
         }
-
-        public ListView ListView { get { return list; } }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

@@ -32,7 +32,6 @@ namespace Android.Views
         public ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.MarginLayoutParams();
         public int Top { get { return Parent == null ? 0 : Parent.Top + Parent.IndexOfChild(this) * 100; } }
         public OS.IBinder WindowToken { get { return new OS.Binder(); } }
-        public string ContentDescription { get; set; }
         internal bool Focused;
         internal string BackgroundName;
 
