@@ -125,6 +125,7 @@ namespace SybeLor.Tests
             Assert.Contains("row 0: Insulation resistance\n", app.Do("search ").Replace("\r", ""));
             Assert.Contains("row 0: Insulation L-N", app.Do("search insul", "row 1"));
             Assert.Contains("vpPager: page 1 of 3", app.Do("back", "search tester's", "row 0"));
+            Assert.Contains("row 0: Insulation L-N", app.Do("back", "row 0"));
         }
 
         [Fact]

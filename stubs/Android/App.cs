@@ -146,7 +146,8 @@ namespace Android.App
 
         public void InvalidateOptionsMenu() { menuDirty = true; }
 
-        /// <summary>The options menu: the activity's items, then those of each fragment with a menu and a view.</summary>
+        /// <summary>The options menu: the activity's items, then those of each fragment with a menu and a view.
+        /// A rebuild first collapses the old menu's expanded items, as Android does when it clears a menu.</summary>
         internal Menu OptionsMenu
         {
             get
@@ -154,6 +155,8 @@ namespace Android.App
                 if (menuDirty || menu == null)
                 {
                     menuDirty = false;
+                    if (menu != null)
+                        foreach (var item in menu.Items.Where(i => i.Expanded)) item.CollapseActionView();
                     menu = new Menu(this);
                     OnCreateOptionsMenu(menu);
                     foreach (var f in FragmentManager.Added.Where(f => f.HasOptionsMenu && f.View != null).ToList())

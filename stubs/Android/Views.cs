@@ -298,6 +298,14 @@ namespace Android.Views
         internal IMenuItemOnMenuItemClickListener ClickListener;
 
         public bool ExpandActionView() { Expanded = true; return true; }
+
+        /// <summary>A collapsing SearchView clears its query, so its listener hears the empty text.</summary>
+        internal void CollapseActionView()
+        {
+            Expanded = false;
+            var searchView = ActionView as Android.Widget.SearchView;
+            if (searchView != null) searchView.SetQuery("", false);
+        }
         public IMenuItem SetEnabled(bool enabled) { Enabled = enabled; return this; }
         public IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener listener) { ClickListener = listener; return this; }
     }
