@@ -306,6 +306,7 @@ namespace Android.Views
             var searchView = ActionView as Android.Widget.SearchView;
             if (searchView != null) searchView.SetQuery("", false);
         }
+
         public IMenuItem SetEnabled(bool enabled) { Enabled = enabled; return this; }
         public IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener listener) { ClickListener = listener; return this; }
     }
