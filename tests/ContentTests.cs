@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using SybeLor.BusinessLayer;
@@ -76,6 +77,31 @@ namespace SybeLor.Tests
         }
 
         [Fact]
+        public void ALoginRefusedAgainAfterTheDeleteIsNotTriedAThirdTime()
+        {
+            var refusing = new HttpListener();
+            refusing.Prefixes.Add("http://*:8089/");
+            refusing.Start();
+            // Three refusals at most, then the port closes, so a sync that keeps retrying ends.
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try { for (int i = 0; i < 3; i++) { var c = refusing.GetContext(); c.Response.StatusCode = 401; c.Response.Close(); } }
+                catch (Exception) { } // closed by the test
+                refusing.Close();
+            });
+            var url = typeof(LanvadexSyncHandler).GetField("SERVER_URL", BindingFlags.NonPublic | BindingFlags.Static);
+            var saved = url.GetValue(null);
+            var codes = new List<int>();
+            SyncFailedEventHandler failed = e => codes.Add(((Lanvadex.LanvadexException)e).ErrorCode);
+            url.SetValue(null, "http://sync.example:8089");
+            SyncManager.SyncFailedEvent += failed;
+            try { LanvadexSyncHandler.Sync(CultureEnum.en_GB); }
+            finally { SyncManager.SyncFailedEvent -= failed; url.SetValue(null, saved); refusing.Close(); }
+
+            Assert.Equal(new[] { 712, 712 }, codes);
+        }
+
+        [Fact]
         public void MeasurementsComeByCultureAndParent()
         {
             Assert.Equal(new[] { "Insulation resistance", "Loop impedance", "RCD trip time" },
@@ -113,6 +139,7 @@ namespace SybeLor.Tests
             Assert.Equal(StepCategory.PDF, blocks.Last().TextCategory);
             Assert.Equal("4711", blocks.Last().PdfItems.Single().ArticleId);
             Assert.Equal("Knowledge/Basics/Earthing systems", withPdf.GetTrackTitle());
+            Assert.Equal(3, withPdf.GetAllContentBlocksForStep(1).Count);
 
             var without = new KnowledgeHandler(CultureEnum.en_GB, 113, "PDFs");
             without.LoadKnowledge().Wait();

@@ -26,7 +26,7 @@ namespace SybeLor.BusinessLayer
             }
         }
 
-        public static void Sync(CultureEnum culture) 
+        public static void Sync(CultureEnum culture, bool retryAfterDelete = true) 
         {
             if (!isSyncing)
             {
@@ -53,12 +53,12 @@ namespace SybeLor.BusinessLayer
                     {
                         SyncManager.SyncFailedEvent(ex);
                     }
-                    if (ex.ErrorCode == 4040 || ex.ErrorCode == 712)
+                    if (retryAfterDelete && (ex.ErrorCode == 4040 || ex.ErrorCode == 712))
                     {
                         var dbHelper = ServiceLocator.Instance.Resolve<IDatabaseHelper>();
                         dbHelper.DeleteDatabase();
                         isSyncing = false;
-                        Sync(culture);
+                        Sync(culture, false);
                     }
                 }
                 catch (Exception e)

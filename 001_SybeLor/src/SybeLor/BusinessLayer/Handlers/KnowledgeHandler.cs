@@ -69,9 +69,8 @@ namespace SybeLor.BusinessLayer.Handlers
         /// </summary>
         public List<MeasurementStep> GetAllContentBlocksForStep(int stepNr)
         {
-            // This is the loaded list itself, not a copy, so the Add below changes the loaded
-            // content.
-            List<MeasurementStep> contentBlocks = measurementSteps;
+            // A copy of the loaded list, so the Add below leaves the loaded content as it was.
+            List<MeasurementStep> contentBlocks = new List<MeasurementStep>(measurementSteps);
 
             //if there are some pdfs, add block 99 with showing pdfs
             MeasurementStep stepPdfItemsBlock = createPdfContentBlock(_knowledgeId);
