@@ -126,6 +126,9 @@ namespace SybeLor.Tests
             Assert.Contains("row 0: Insulation L-N", app.Do("search insul", "row 1"));
             Assert.Contains("vpPager: page 1 of 3", app.Do("back", "search tester's", "row 0"));
             Assert.Contains("row 0: Insulation L-N", app.Do("back", "row 0"));
+            // A search on a sub-list stays shown when the screen comes back from another activity.
+            Assert.Contains("row 0: image icon_lightbulb | Insulation explained", app.Do("search insul", "push New guides", "notification", "back"));
+            Assert.Contains("INSULATION EXPLAINED", app.Do("row 0"));
         }
 
         [Fact]

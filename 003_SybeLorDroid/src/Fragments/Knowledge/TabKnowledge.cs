@@ -41,7 +41,8 @@ namespace SybeLor.Droid.Fragments.Knowledge
 
             _categories = await _rep.GetAllKnowledgeCategories();
             adapter = new KnowledgeCategoryAdapter(Activity, _categories);
-            ListAdapter = adapter;
+            if (!isSearching)
+                ListAdapter = adapter;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -86,7 +86,9 @@ namespace SybeLor.Droid.Fragments.Measurement
             // with no measurement.
             adapter = new MeasurementAdapter(this.Activity, _mList, loadFavorites, this._measurement == null);
             
-            this.ListAdapter = adapter;
+            // While a search is shown, its results stay; clearing the search shows the new list.
+            if (!isSearching)
+                this.ListAdapter = adapter;
 		}
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

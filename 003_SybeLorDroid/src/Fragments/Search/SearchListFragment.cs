@@ -26,7 +26,7 @@ namespace SybeLor.Droid.Fragments.Search
 		private RepositoryMeasurement repositoryMeasurement;
 		private SearchResultsAdapter searchResultsAdapter;
 		private SearchViewModel searchViewModel;
-		private bool isSearching;
+		protected bool isSearching;
 		private string query;
 
 		protected SearchListFragment()
