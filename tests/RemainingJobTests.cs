@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using SybeLor.BusinessLayer;
 using Xunit;
@@ -75,6 +76,29 @@ namespace SybeLor.Tests
 
             var restarted = App.Start(freshHome: false);
             Assert.Contains("row 0: Impédance de boucle", restarted.Do("tap btnMeasure"));
+        }
+
+        /// <summary>Runs the device in a process of its own, as a phone set to German starts the app.</summary>
+        static string StartOnAGermanDevice(params string[] commands)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + typeof(Device.Device).Assembly.Location + "\"")
+                { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            start.EnvironmentVariables["LANG"] = "de_DE.UTF-8";
+            using (var device = Process.Start(start))
+            {
+                device.StandardInput.Write(string.Join("\n", commands) + "\nquit\n");
+                device.StandardInput.Close();
+                return device.StandardOutput.ReadToEnd();
+            }
+        }
+
+        [Fact]
+        public void AtStartTheStoredLanguageIsAppliedWhateverTheDeviceLocale()
+        {
+            TestHome.Fresh();
+            Assert.Contains("* configuration: locale de_DE",
+                StartOnAGermanDevice("tap btnNewsLetter", "tap btnAcceptTAC", "tap continueClicked", "select CultureSpinner 0", "dialog ok"));
+            Assert.Contains("* configuration: locale en_GB", StartOnAGermanDevice());
         }
 
         [Fact]

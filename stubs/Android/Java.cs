@@ -60,15 +60,19 @@ namespace Java.Util
     public class Locale : Java.Lang.Object
     {
         readonly string name;
-        public Locale(string language) { name = language; }
+        /// <summary>As java.util.Locale: the language is lower-cased, the country upper-cased.</summary>
+        public Locale(string language, string country = "")
+        {
+            name = language.ToLowerInvariant() + (country.Length > 0 ? "_" + country.ToUpperInvariant() : "");
+        }
 
         /// <summary>The device's locale, read from the host's LANG setting (for example en_US).</summary>
         public static Locale Default
         {
             get
             {
-                var lang = Environment.GetEnvironmentVariable("LANG") ?? "en_US";
-                return new Locale(lang.Split('.')[0]);
+                var tag = (Environment.GetEnvironmentVariable("LANG") ?? "en_US").Split('.')[0].Split('_');
+                return new Locale(tag[0], tag.Length > 1 ? tag[1] : "");
             }
         }
 

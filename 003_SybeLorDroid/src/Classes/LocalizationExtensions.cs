@@ -26,10 +26,10 @@ namespace SybeLor.Droid.Classes
         public static event CultureChangedEventHandler CultureChanged;
 
         /// <summary>
-        /// Starts as en_GB, so SetCulture does nothing when en_GB is stored, even if the device
-        /// locale differs.
+        /// Starts as no culture, so SetCulture applies the stored culture at startup, whichever it
+        /// is and whatever the device locale.
         /// </summary>
-        public static CultureEnum CULTURE_ID = CultureEnum.en_GB;
+        public static CultureEnum CULTURE_ID = default(CultureEnum);
         private const string _prefsFile = "selmetra_prefs";
         private const string _culture = "Culture";
 
@@ -44,9 +44,9 @@ namespace SybeLor.Droid.Classes
                 IGoogleTracker gt = ServiceLocator.Instance.Resolve<IGoogleTracker>();
                 gt.TrackEvent("Settings", "Language", culture.ToString(), 1);
                 SaveLocale (culture);
-                // Built from the enum name, for example en_GB, taken as one language tag with no
-                // separate country.
-                var ci = new Java.Util.Locale(culture.ToString());
+                // Built from the enum name, for example en_GB: language en, country GB.
+                var name = culture.ToString().Split('_');
+                var ci = new Java.Util.Locale(name[0], name[1]);
                 var resources = Application.Context.Resources;
                 var config = resources.Configuration;
                 config.Locale = ci;
