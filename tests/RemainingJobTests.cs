@@ -60,6 +60,12 @@ namespace SybeLor.Tests
             var again = app.Do("up", "row 0", "up", "row 2");
             Assert.Contains("emailText: \"news@example.com\"", again);
             Assert.DoesNotContain("subscribeButton", again);
+
+            servers.WithoutRequestService(() =>
+            {
+                app.Do("type emailText other@example.com", "done emailText");
+                Assert.Contains("No network connection.", app.WaitFor("-- dialog"));
+            });
         }
 
         [Fact]
