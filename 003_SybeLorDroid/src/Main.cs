@@ -88,6 +88,7 @@ namespace SybeLor.Droid
         /// </summary>
         protected override void OnSaveInstanceState (Bundle outState)
 		{
+			base.OnSaveInstanceState (outState);
 			outState.PutInt (EXTRA_MENU, (int)_menuIndex);
 		}
 

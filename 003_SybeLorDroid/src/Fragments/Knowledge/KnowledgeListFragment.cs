@@ -24,15 +24,27 @@ namespace SybeLor.Droid.Fragments.Knowledge
         RepositoryKnowledge repositoryKnowledge;
         BaseAdapter adapter;
 
+        const string STATE_CATEGORY_ID = "categoryId";
+        const string STATE_CATEGORY_NAME = "categoryName";
+
+        public KnowledgeListFragment() { }
+
         /// <summary>
         /// Constructor
         /// </summary>
         /// <param name="k"></param>
         public KnowledgeListFragment(KnowledgeCategory k)
         {
-            // The category is held only in a field, so it is not restored if the system recreates
-            // the fragment.
+            // The category is held in a field; OnSaveInstanceState carries it across recreation,
+            // since the parameterless constructor is the one Android calls.
             category = k;
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            base.OnSaveInstanceState(outState);
+            outState.PutInt(STATE_CATEGORY_ID, category.id);
+            outState.PutString(STATE_CATEGORY_NAME, category.Name);
         }
 
         /// <summary>
@@ -42,6 +54,8 @@ namespace SybeLor.Droid.Fragments.Knowledge
         public async override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+                category = new KnowledgeCategory { id = savedInstanceState.GetInt(STATE_CATEGORY_ID), Name = savedInstanceState.GetString(STATE_CATEGORY_NAME) };
             repositoryKnowledge = new RepositoryKnowledge(LocalizationExtensions.CULTURE_ID);
 
             // The adapter is set only after the load finishes; until then the list has no adapter

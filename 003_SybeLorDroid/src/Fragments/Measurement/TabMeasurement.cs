@@ -30,6 +30,11 @@ namespace SybeLor.Droid.Fragments.Measurement
 		private List<SybeLor.Objects.Models.Measurement> _mList;
 		private RepositoryMeasurement _rep;
 		private BaseAdapter adapter;
+		private const string STATE_FAVORITES = "favorites";
+		private const string STATE_MEASUREMENT_ID = "measurementId";
+		private const string STATE_MEASUREMENT_TITLE = "measurementTitle";
+
+		public TabMeasurement() { }
 
         public TabMeasurement(bool loadFavorites = false)
         {
@@ -54,9 +59,15 @@ namespace SybeLor.Droid.Fragments.Measurement
 		public override void OnCreate(Android.OS.Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
-			// Keeps the chosen measurement and mode across configuration changes, since they are
-			// passed only through the constructor.
+			// Keeps the chosen measurement and mode across configuration changes; after a
+			// recreation they come back from the bundle below.
 			base.RetainInstance = true;
+			if (savedInstanceState != null)
+			{
+				loadFavorites = savedInstanceState.GetBoolean(STATE_FAVORITES);
+				if (savedInstanceState.ContainsKey(STATE_MEASUREMENT_ID))
+					_measurement = new SybeLor.Objects.Models.Measurement { Id = savedInstanceState.GetInt(STATE_MEASUREMENT_ID), Title = savedInstanceState.GetString(STATE_MEASUREMENT_TITLE) };
+			}
 			
 			_rep = new RepositoryMeasurement(LocalizationExtensions.CULTURE_ID);
 		}
@@ -89,6 +100,17 @@ namespace SybeLor.Droid.Fragments.Measurement
             // While a search is shown, its results stay; clearing the search shows the new list.
             if (!isSearching)
                 this.ListAdapter = adapter;
+		}
+
+		public override void OnSaveInstanceState(Bundle outState)
+		{
+			base.OnSaveInstanceState(outState);
+			outState.PutBoolean(STATE_FAVORITES, loadFavorites);
+			if (_measurement != null)
+			{
+				outState.PutInt(STATE_MEASUREMENT_ID, _measurement.Id);
+				outState.PutString(STATE_MEASUREMENT_TITLE, _measurement.Title);
+			}
 		}
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
