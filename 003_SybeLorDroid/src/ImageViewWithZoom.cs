@@ -89,14 +89,13 @@ namespace SybeLor.Droid
                     }
                 case MotionEventActions.PointerDown:
                     {
-                        if (mScaleDetector.IsInProgress)
-                        {
-                            var gx = mScaleDetector.FocusX;
-                            var gy = mScaleDetector.FocusY;
+                        // Taken whether or not scaling has begun yet, so the first scaling move
+                        // pans from here and not from an older gesture.
+                        var gx = mScaleDetector.FocusX;
+                        var gy = mScaleDetector.FocusY;
 
-                            mLastGestureX = gx;
-                            mLastGestureY = gy;
-                        }
+                        mLastGestureX = gx;
+                        mLastGestureY = gy;
                         break;
                     }
                 case MotionEventActions.Move:
