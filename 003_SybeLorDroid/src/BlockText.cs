@@ -61,11 +61,13 @@ namespace SybeLor.Droid
                     indentedLines.Add(newLine);
                 }
                 var txtContent = new SpannableString(newTxt);
+                int i = 0, removed = 0;
                 foreach (var l in indentedLines)
                 {
-                    // Uses the first occurrence, so two bullet lines with the same text both span
-                    // the first of them.
-                    int start = newTxt.IndexOf(l);
+                    // Each bullet line starts where it matched, less what the bullet lines before
+                    // it lost, so equal lines and the same text in prose are told apart.
+                    int start = matches[i].Index - removed;
+                    removed += linesWithBullet[i++].Length - l.Length;
                     txtContent.SetSpan(new BulletSpan(_bulletIndent), start, start + l.Length, SpanTypes.InclusiveExclusive);
                 }
                 vw.TextFormatted = txtContent;

@@ -24,6 +24,7 @@ namespace SybeLor.Droid.Classes
 
         public static string RegistrationID { get; private set; }
         private WindowsAzure.Messaging.NotificationHub Hub { get; set; }
+        private static CultureChangedEventHandler cultureChangedHandler;
         #endregion
 
         /// <summary>
@@ -69,9 +70,10 @@ namespace SybeLor.Droid.Classes
                 ServiceLocator.Instance.Resolve<Objects.Interfaces.IXamarinInsightsErrorHandler>().HandleError(ex);
             }
 
-            // Every OnRegistered call adds one more handler, and none is ever removed, so repeated
-            // registrations re-register several times per culture change.
-            LocalizationExtensions.CultureChanged += () =>
+            // Each OnRegistered call replaces the handler of the one before, so a culture change
+            // re-registers once.
+            LocalizationExtensions.CultureChanged -= cultureChangedHandler;
+            cultureChangedHandler = () =>
             {
                 try
                 {
@@ -97,6 +99,7 @@ namespace SybeLor.Droid.Classes
                     ServiceLocator.Instance.Resolve<Objects.Interfaces.IXamarinInsightsErrorHandler>().HandleError(ex);
                 }
             };
+            LocalizationExtensions.CultureChanged += cultureChangedHandler;
         }
 
         protected override void OnMessage(Context context, Intent intent)

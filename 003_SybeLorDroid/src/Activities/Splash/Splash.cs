@@ -146,9 +146,8 @@ namespace SybeLor.Droid.Activities.Splash
 			_container.AddView(_overlay);
 
 			LinearLayout parent = FindViewById<LinearLayout>(Resource.Id.container_parent);
-			// Tapping outside removes the overlay but leaves _overlay set, so the next Back press
-			// still goes through HdeOverlay.
-			parent.Click += (object sender,EventArgs e) => {_container.RemoveView(_overlay);};
+			// Tapping outside closes the overlay as Back does, so the next Back press leaves.
+			parent.Click += (object sender,EventArgs e) => {HdeOverlay();};
 
 			Button continueClick = _overlay.FindViewById<Button>(Resource.Id.continueClicked);
 			continueClick.Click += HandleContinueClick;
