@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Lanvadex;
 using SQLite;
 using Xunit;
@@ -23,6 +25,36 @@ namespace SybeLor.Tests
             Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, phases);
             using (var db = new SQLiteConnection(localFile))
                 Assert.Equal(15, db.ExecuteScalar<int>("SELECT count(*) FROM syncMeasurement"));
+        }
+
+        [Fact]
+        public void TwoSyncsAtOnceReportTheirPhasesEachToItsOwnCallback()
+        {
+            var first = new List<int>();
+            var second = new List<int>();
+            var firstStarted = new ManualResetEventSlim();
+            var secondDone = new ManualResetEventSlim();
+            Exception failure = null;
+            // The first sync waits inside its first callback until the second one has run.
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    LanvadexClient.Sync(localFile, null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password,
+                        (token, phase, soFar, total) => { if (!first.Contains(phase)) first.Add(phase); firstStarted.Set(); secondDone.Wait(10000); });
+                }
+                catch (Exception e) { failure = e; }
+            });
+            thread.Start();
+            firstStarted.Wait(10000);
+            LanvadexClient.Sync(localFile + ".second", null, ServersFixture.SyncUrl, "selmetra_mobile", Scheme, "ios_client", Password,
+                (token, phase, soFar, total) => { if (!second.Contains(phase)) second.Add(phase); });
+            secondDone.Set();
+            thread.Join();
+
+            Assert.Null(failure);
+            Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, first);
+            Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, second);
         }
 
         [Fact]

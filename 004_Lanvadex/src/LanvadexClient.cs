@@ -17,14 +17,12 @@ namespace Lanvadex
 	}
 
 	/// <summary>
-	/// Static facade over one shared implementation, so all callers share a single progress hook
-	/// slot.
+	/// Static facade over one shared implementation; each sync holds its own progress hook.
 	/// </summary>
 	public static class LanvadexClient
 	{
 		/// <summary>
-		/// Shared by every call; starting a sync frees the hook of the previous sync, so
-		/// overlapping syncs with callbacks must not run at once.
+		/// Shared by every call; it keeps no per-sync state, so syncs with callbacks may overlap.
 		/// </summary>
 		private static LanvadexClientImplementation zci = new LanvadexClientImplementation();
 

@@ -21,12 +21,6 @@ namespace Lanvadex
     /// </summary>
     class LanvadexClientImplementation : ILanvadexClientImplementation
     {
-        /// <summary>
-        /// Holds the callback target of the latest sync; it stays allocated after the sync returns
-        /// and is freed only when the next Sync starts.
-        /// </summary>
-        progress_handler_hook_info _progress_hook;
-
         private const string MY_DLL = "lanvadex_client_api";
 
         [DllImport(MY_DLL, CallingConvention = CallingConvention.Cdecl)]
@@ -98,13 +92,9 @@ namespace Lanvadex
                 throw new LanvadexExceptionInstance(rc, null, null);
             }
 
-            // Frees the prior hook before replacing it, so only one GCHandle is ever held at a
-            // time.
-            if (null != _progress_hook)
-            {
-                _progress_hook.free();
-                _progress_hook = null;
-            }
+            // Each sync holds its own hook and frees it once native code has returned, so syncs on
+            // other threads keep theirs.
+            progress_handler_hook_info _progress_hook = null;
 
             if (null != callback)
             {
@@ -114,6 +104,10 @@ namespace Lanvadex
             // With no callback both the function pointer and dataobject are null, so native code
             // gets no hook to call.
             rc = lanvadex_sync2(utils.to_utf8(enc, fileName), utils.to_utf8(enc, cipherKey), utils.to_utf8(enc, serverUrl), utils.to_utf8(enc, dbfile), utils.to_utf8(enc, authScheme), utils.to_utf8(enc, user), utils.to_utf8(enc, password), utils.to_utf8(enc, System.IO.Path.GetTempPath()), null != callback ? progress_handler_hook_bridge : null, null == callback ? System.IntPtr.Zero : _progress_hook.ptr, out pszErrorDetails);
+            if (null != _progress_hook)
+            {
+                _progress_hook.free();
+            }
             string details = null;
             // Native code allocates the details string; copy it before lanvadex_free, since the
             // pointer is invalid afterwards.
