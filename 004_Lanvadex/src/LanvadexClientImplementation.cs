@@ -94,19 +94,19 @@ namespace Lanvadex
 
             // Each sync holds its own hook and frees it once native code has returned, so syncs on
             // other threads keep theirs.
-            progress_handler_hook_info _progress_hook = null;
+            progress_handler_hook_info progress_hook = null;
 
             if (null != callback)
             {
-                _progress_hook = new progress_handler_hook_info(callback, null);
+                progress_hook = new progress_handler_hook_info(callback, null);
             }
 
             // With no callback both the function pointer and dataobject are null, so native code
             // gets no hook to call.
-            rc = lanvadex_sync2(utils.to_utf8(enc, fileName), utils.to_utf8(enc, cipherKey), utils.to_utf8(enc, serverUrl), utils.to_utf8(enc, dbfile), utils.to_utf8(enc, authScheme), utils.to_utf8(enc, user), utils.to_utf8(enc, password), utils.to_utf8(enc, System.IO.Path.GetTempPath()), null != callback ? progress_handler_hook_bridge : null, null == callback ? System.IntPtr.Zero : _progress_hook.ptr, out pszErrorDetails);
-            if (null != _progress_hook)
+            rc = lanvadex_sync2(utils.to_utf8(enc, fileName), utils.to_utf8(enc, cipherKey), utils.to_utf8(enc, serverUrl), utils.to_utf8(enc, dbfile), utils.to_utf8(enc, authScheme), utils.to_utf8(enc, user), utils.to_utf8(enc, password), utils.to_utf8(enc, System.IO.Path.GetTempPath()), null != callback ? progress_handler_hook_bridge : null, null == callback ? System.IntPtr.Zero : progress_hook.ptr, out pszErrorDetails);
+            if (null != progress_hook)
             {
-                _progress_hook.free();
+                progress_hook.free();
             }
             string details = null;
             // Native code allocates the details string; copy it before lanvadex_free, since the
