@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 here=$(pwd)
 
-if [ ! -e stubs/Device/bin/Debug/net48/Device.exe ] || [ -n "$(find 00* stubs -newer stubs/Device/bin/Debug/net48/Device.exe \( -name '*.cs' -o -name '*.c' -o -name '*.xml' -o -name '*.csproj' \) -not -path '*/bin/*' -not -path '*/obj/*' -print -quit)" ]; then
+if [ ! -e stubs/Device/bin/Debug/net48/Device.exe ] || [ -n "$(find SybeLor SybeLor.Objects SybeLor.Droid Lanvadex stubs -newer stubs/Device/bin/Debug/net48/Device.exe \( -name '*.cs' -o -name '*.c' -o -name '*.xml' -o -name '*.csproj' \) -not -path '*/bin/*' -not -path '*/obj/*' -print -quit)" ]; then
   dotnet build stubs/Device/Device.csproj -v quiet -nologo >&2
 fi
 if ! grep -q 'sync.example' /etc/hosts; then

@@ -1,4 +1,4 @@
-// Stand-in for Android.Content (and .Res, .PM), Android.OS, Android.Net and Android.Util as 003 calls them.
+// Stand-in for Android.Content (and .Res, .PM), Android.OS, Android.Net and Android.Util as SybeLor.Droid calls them.
 using System;
 using System.Collections.Generic;
 using System.IO;

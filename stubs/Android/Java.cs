@@ -1,4 +1,4 @@
-// Stand-in for the Java.Lang, Java.Util and Java.Net bindings that 003 uses.
+// Stand-in for the Java.Lang, Java.Util and Java.Net bindings that SybeLor.Droid uses.
 using System;
 using Android.Runtime;
 

@@ -1,4 +1,4 @@
-// Stand-in for Android's own resources (android.R) that 003 and the stand-in use, with Android's ids.
+// Stand-in for Android's own resources (android.R) that SybeLor.Droid and the stand-in use, with Android's ids.
 namespace Android
 {
     public sealed class Resource

@@ -1,5 +1,5 @@
 // Stand-in for Android.Support v4 (NotificationCompat, ActionBarDrawerToggle, DrawerLayout, ViewPager)
-// and v13 (FragmentStatePagerAdapter) as 003 calls them.
+// and v13 (FragmentStatePagerAdapter) as SybeLor.Droid calls them.
 using System;
 using System.Collections.Generic;
 using Android.App;

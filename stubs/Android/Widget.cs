@@ -1,4 +1,4 @@
-// Stand-in for Android.Widget, Android.Text and Android.Webkit as 003 calls them.
+// Stand-in for Android.Widget, Android.Text and Android.Webkit as SybeLor.Droid calls them.
 using System;
 using System.Collections;
 using System.Collections.Generic;

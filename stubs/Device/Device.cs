@@ -34,9 +34,9 @@ namespace Device
             get
             {
                 var dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (dir != null && !Directory.Exists(System.IO.Path.Combine(dir, "003_SybeLorDroid"))) dir = System.IO.Path.GetDirectoryName(dir);
-                if (dir == null) throw new DirectoryNotFoundException("003_SybeLorDroid not found above " + AppDomain.CurrentDomain.BaseDirectory);
-                return System.IO.Path.Combine(dir, "003_SybeLorDroid");
+                while (dir != null && !Directory.Exists(System.IO.Path.Combine(dir, "SybeLor.Droid"))) dir = System.IO.Path.GetDirectoryName(dir);
+                if (dir == null) throw new DirectoryNotFoundException("SybeLor.Droid not found above " + AppDomain.CurrentDomain.BaseDirectory);
+                return System.IO.Path.Combine(dir, "SybeLor.Droid");
             }
         }
 

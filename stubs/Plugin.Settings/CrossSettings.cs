@@ -1,5 +1,5 @@
 // Stand-in for Plugin.Settings (Xam.Plugins.Settings): CrossSettings.Current and ISettings with the
-// two members 001 calls; values are kept in a file in the app's private folder.
+// two members SybeLor calls; values are kept in a file in the app's private folder.
 using System;
 using System.Collections.Generic;
 using System.IO;

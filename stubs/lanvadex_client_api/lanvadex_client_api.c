@@ -1,4 +1,4 @@
-/* Stand-in for the native Lanvadex sync client library (lanvadex_client_api), exporting what 004 imports.
+/* Stand-in for the native Lanvadex sync client library (lanvadex_client_api), exporting what Lanvadex imports.
  *
  * A sync downloads the server's copy of the database file (GET <serverUrl>/<dbfile>, HTTP basic
  * auth with user and password) into the temp folder, then replaces the local file's tables with
