@@ -24,7 +24,7 @@ namespace Lanvadex
 		/// <summary>
 		/// Shared by every call; it keeps no per-sync state, so syncs with callbacks may overlap.
 		/// </summary>
-		private static LanvadexClientImplementation zci = new LanvadexClientImplementation();
+		private static LanvadexClientImplementation implementation = new LanvadexClientImplementation();
 
 		/// <summary>
 		/// Managed progress signature; phase carries a LanvadexPhase value, and the token is the
@@ -34,12 +34,12 @@ namespace Lanvadex
 
 		public static void Sync(string fileName, string cipherKey, string serverUrl, string dbfile, string authScheme, string user, string password)
 		{
-			zci.Sync(fileName, cipherKey, serverUrl, dbfile, authScheme, user, password);
+			implementation.Sync(fileName, cipherKey, serverUrl, dbfile, authScheme, user, password);
 		}
 
 		public static void Sync(string fileName, string cipherKey, string serverUrl, string dbfile, string authScheme, string user, string password, callback_progress_handler callback)
 		{
-			zci.Sync(fileName, cipherKey, serverUrl, dbfile, authScheme, user, password, callback);
+			implementation.Sync(fileName, cipherKey, serverUrl, dbfile, authScheme, user, password, callback);
 		}
 
 		/// <summary>
@@ -48,22 +48,22 @@ namespace Lanvadex
 		/// </summary>
 		public static bool SyncQuarantine(string fileName, string cipherKey, long qid, string serverUrl, string dbfile, string authScheme, string user, string password)
 		{
-			return zci.SyncQuarantine(fileName, cipherKey, qid, serverUrl, dbfile, authScheme, user, password);
+			return implementation.SyncQuarantine(fileName, cipherKey, qid, serverUrl, dbfile, authScheme, user, password);
 		}
 
 		public static void Cancel(int cancellationToken)
 		{
-			zci.Cancel(cancellationToken);
+			implementation.Cancel(cancellationToken);
 		}
 
 		public static long QuarantineSinceLastSync(string fileName, string cipherKey)
 		{
-			return zci.QuarantineSinceLastSync(fileName, cipherKey);
+			return implementation.QuarantineSinceLastSync(fileName, cipherKey);
 		}
 
 		public static void DeleteQuarantine(string fileName, string cipherKey, long qid)
 		{
-			zci.DeleteQuarantine(fileName, cipherKey, qid);
+			implementation.DeleteQuarantine(fileName, cipherKey, qid);
 		}
 	}
 
@@ -100,9 +100,7 @@ namespace Lanvadex
 		/// </summary>
 		internal static progress_handler_hook_info from_ptr(IntPtr p)
 		{
-			GCHandle h = (GCHandle)p;
-			progress_handler_hook_info o = h.Target as progress_handler_hook_info;
-			return o;
+			return ((GCHandle)p).Target as progress_handler_hook_info;
 		}
 
 		internal void call(int cancel_token, int phase, ulong bytesSoFar, ulong bytesTotal)

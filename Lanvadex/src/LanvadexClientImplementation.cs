@@ -59,7 +59,7 @@ namespace Lanvadex
 
         public void Sync(string fileName, string cipherKey, string serverUrl, string dbfile, string authScheme, string user, string password)
         {
-            this.Sync(fileName, cipherKey, serverUrl, dbfile, authScheme, user, password, (LanvadexClient.callback_progress_handler)null);
+            this.Sync(fileName, cipherKey, serverUrl, dbfile, authScheme, user, password, null);
         }
 
         /// <summary>
@@ -68,8 +68,7 @@ namespace Lanvadex
         /// </summary>
         static void progress_handler_hook_bridge_impl(int cancellationToken, int phase, ulong bytesSoFar, ulong bytesTotal, IntPtr p)
         {
-            var x = progress_handler_hook_info.from_ptr(p);
-            x.call(cancellationToken, phase, bytesSoFar, bytesTotal);
+            progress_handler_hook_info.from_ptr(p).call(cancellationToken, phase, bytesSoFar, bytesTotal);
         }
 
         /// <summary>
