@@ -3,7 +3,7 @@ namespace SybeLor.Objects.Models
     public class KnowledgeCategory
     {
 
-        private int _blaId;
+        private int _id;
 
 
         public KnowledgeCategory()
@@ -15,10 +15,10 @@ namespace SybeLor.Objects.Models
         /// </summary>
         public int id
         {
-            get { return _blaId; }
+            get { return _id; }
             set
             {
-                _blaId = value;
+                _id = value;
             }
         }
 

@@ -53,7 +53,7 @@ namespace SybeLor.BusinessLayer
                     {
                         SyncManager.SyncFailedEvent(ex);
                     }
-                    if (retryAfterDelete && (ex.ErrorCode == 4040 || ex.ErrorCode == 712))
+                    if (retryAfterDelete && (ex.ErrorCode == (int)LanvadexResult.WrongDbfile || ex.ErrorCode == (int)LanvadexResult.AuthenticationFailed))
                     {
                         var dbHelper = ServiceLocator.Instance.Resolve<IDatabaseHelper>();
                         dbHelper.DeleteDatabase();

@@ -89,10 +89,10 @@ namespace SybeLor.BusinessLayer.Handlers
             if (knowledgePdfs.Count > 0)
             {
                 // Step 1 matches the single step. TextOrder 999 places the block after the text
-                // blocks when sorted by TextOrder. Category 99 marks the block that shows PDFs.
+                // blocks when sorted by TextOrder. Category PDF marks the block that shows PDFs.
                 return new MeasurementStep()
                 {
-                    TextCategory = (StepCategory)99,
+                    TextCategory = StepCategory.PDF,
                     PdfItems = knowledgePdfs,
                     Step = 1,
                     TextOrder = 999,

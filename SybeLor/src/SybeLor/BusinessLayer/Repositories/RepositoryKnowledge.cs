@@ -64,8 +64,7 @@ namespace SybeLor.BusinessLayer.Repositories
       query += " INNER JOIN syncKnowledge tbK ON tbC.id = tbK.KnowledgeCategoryId";
       query += string.Format(" WHERE tbc.CultureId = {0} AND tbc.id = {1} AND tbK.CultureId = {0} COLLATE NOCASE", (int)culture, id);
 
-      var task = await FindWithQueryAsync<KnowledgeCategory>(query);
-      return task;
+      return await FindWithQueryAsync<KnowledgeCategory>(query);
     }
     #endregion
 
@@ -74,14 +73,12 @@ namespace SybeLor.BusinessLayer.Repositories
     public async Task<List<Knowledge>> GetAllKnowledgeForCategory(int categoryId)
     {
       string query = string.Format("SELECT * FROM syncKnowledge WHERE CultureId = {0} AND KnowledgeCategoryId={1} ORDER BY Title COLLATE NOCASE", (int)culture, categoryId);
-      var task = await Query<Knowledge>(query);
-      return task;
+      return await Query<Knowledge>(query);
     }
     public async Task<Knowledge> GetKnowledge(int id)
     {
       // This lookup has no culture filter, so any article id resolves whatever its language.
-      var task = await FindWithQueryAsync<Knowledge>(string.Format("SELECT * FROM syncKnowledge WHERE Id = {0}", id));
-      return task;
+      return await FindWithQueryAsync<Knowledge>(string.Format("SELECT * FROM syncKnowledge WHERE Id = {0}", id));
     }
     #endregion
 
