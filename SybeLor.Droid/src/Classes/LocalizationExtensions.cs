@@ -46,10 +46,10 @@ namespace SybeLor.Droid.Classes
                 SaveLocale (culture);
                 // Built from the enum name, for example en_GB: language en, country GB.
                 var name = culture.ToString().Split('_');
-                var ci = new Java.Util.Locale(name[0], name[1]);
+                var locale = new Java.Util.Locale(name[0], name[1]);
                 var resources = Application.Context.Resources;
                 var config = resources.Configuration;
-                config.Locale = ci;
+                config.Locale = locale;
                 Android.App.Application.Context.Resources.UpdateConfiguration(config, Android.App.Application.Context.Resources.DisplayMetrics); 
                 CULTURE_ID = culture;
                 if (CultureChanged != null) CultureChanged(); 

@@ -113,10 +113,10 @@ namespace SybeLor.Droid.Classes
 
                 NotificationManager notificationManager = GetSystemService(Context.NotificationService) as NotificationManager;
 
-                Intent intent1 = new Intent(this, typeof(Activities.Splash.Splash));
+                Intent splashIntent = new Intent(this, typeof(Activities.Splash.Splash));
                 // Request code 0 and flags 0, so repeated pushes reuse the matching pending intent
                 // for the splash screen.
-                PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, intent1, 0);
+                PendingIntent pendingIntent = PendingIntent.GetActivity(context, 0, splashIntent, 0);
 
                 NotificationCompat.Builder builder = new NotificationCompat.Builder(context);
                 builder.SetAutoCancel(true);

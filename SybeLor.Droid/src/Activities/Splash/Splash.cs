@@ -147,7 +147,7 @@ namespace SybeLor.Droid.Activities.Splash
 
 			LinearLayout parent = FindViewById<LinearLayout>(Resource.Id.container_parent);
 			// Tapping outside closes the overlay as Back does, so the next Back press leaves.
-			parent.Click += (object sender,EventArgs e) => {HdeOverlay();};
+			parent.Click += (object sender,EventArgs e) => {HideOverlay();};
 
 			Button continueClick = _overlay.FindViewById<Button>(Resource.Id.continueClicked);
 			continueClick.Click += HandleContinueClick;
@@ -159,7 +159,7 @@ namespace SybeLor.Droid.Activities.Splash
 		/// </summary>
 		void HandleContinueClick (object sender, EventArgs e)
 		{
-			HdeOverlay();
+			HideOverlay();
 			// Tabs.None means no section was chosen, as with the more-info button, so the overlay
 			// just closes.
 			if (_menu != Tabs.None) 
@@ -168,7 +168,7 @@ namespace SybeLor.Droid.Activities.Splash
 			}
 		}
 
-		void HdeOverlay()
+		void HideOverlay()
 		{
 			if (_overlay != null && _container != null) 
 			{
@@ -200,7 +200,7 @@ namespace SybeLor.Droid.Activities.Splash
 		{
 			if (_overlay != null) 
 			{
-				HdeOverlay();
+				HideOverlay();
 			} else {
 				base.OnBackPressed ();
 			}

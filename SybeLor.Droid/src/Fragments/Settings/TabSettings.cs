@@ -174,14 +174,14 @@ namespace SybeLor.Droid.Fragments.Settings
 				builder.SetTitle(Resource.String.Language_AlertDialog_Title);
 				builder.SetPositiveButton(
 					Resource.String.Language_AlertDialog_Ok_Button, 
-					(dialogSender, dialagEventArgs) => 
+					(dialogSender, dialogEventArgs) => 
 					{
 				    	 LocalizationExtensions.SwitchCulture(culture);
 					});
 				
 				builder.SetNegativeButton(
 					Resource.String.Language_AlertDialog_Cancenl_Button,
-					(dialogSender, dialagEventArgs) => 
+					(dialogSender, dialogEventArgs) => 
 					{
 						// Restoring the selection fires ItemSelected again, but the culture now
 						// matches, so no second dialog opens.
