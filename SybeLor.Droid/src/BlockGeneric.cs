@@ -26,10 +26,10 @@ namespace SybeLor.Droid
 
             if (!string.IsNullOrEmpty(block.TextBeforeImage))
             {
-                var textB = new BlockText(context,container, block.TextBeforeImage);
+                new BlockText(context,container, block.TextBeforeImage);
             }
 
-            if (block.Image != null && block.Image != null)
+            if (block.Image != null)
             {
               // The image bytes are wrapped in a new stream for every block, so the decoder works
               // on its own copy of the position.
@@ -39,13 +39,13 @@ namespace SybeLor.Droid
 
             if (!string.IsNullOrEmpty(block.TextAfterImage))
             {
-                var textA = new BlockText(context, container, block.TextAfterImage);
+                new BlockText(context, container, block.TextAfterImage);
             }
 
             // KnowledgeId of 0 or below means there is no read-more link.
             if (block.KnowledgeId > 0)
             {
-                var buttonK = new ReadMoreButton(context, container, block.KnowledgeId);
+                new ReadMoreButton(context, container, block.KnowledgeId);
             }
 
             return disposables;

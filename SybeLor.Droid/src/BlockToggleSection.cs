@@ -48,7 +48,6 @@ namespace SybeLor.Droid
             // Sections start collapsed, showing the up image.
             _container.Visibility = ViewStates.Gone;
             cont.AddView(_toggleView);
-            _scroll = scroll;
         }
 
         public LinearLayout container

@@ -68,7 +68,7 @@ namespace SybeLor.Droid
 			dlg.Show ();
 			TextView v = (TextView)dlg.FindViewById (global::Android.Resource.Id.Message);
 			v.SetTypeface (FONT_HELVETICA_NEUE, Android.Graphics.TypefaceStyle.Normal);
-			((TextView)dlg.GetButton ((int)DialogButtonType.Positive)).SetTypeface (FONT_HELVETICA_NEUE, Android.Graphics.TypefaceStyle.Normal);
+			dlg.GetButton ((int)DialogButtonType.Positive).SetTypeface (FONT_HELVETICA_NEUE, Android.Graphics.TypefaceStyle.Normal);
 
 		}
 	}

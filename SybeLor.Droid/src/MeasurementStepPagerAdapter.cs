@@ -39,8 +39,7 @@ namespace SybeLor.Droid
 		/// </summary>
 		public override Fragment GetItem (int position) 
 		{
-			string _title = _mHandler.GetTrackTitle ();
-			MeasurementDetail detail = new MeasurementDetail (_measurementId, position + 1, _title, false);
+			MeasurementDetail detail = new MeasurementDetail (_measurementId, position + 1, _mHandler.GetTrackTitle (), false);
 			steps.Add (detail);
 			return detail;
 		}

@@ -47,8 +47,7 @@ namespace SybeLor.Droid.Fragments
 		{
 			// Style must be set before base.OnCreateDialog builds the dialog.
 			this.SetStyle (DialogFragmentStyle.Normal, Android.Resource.Style.ThemeTranslucentNoTitleBar);
-			var dialog = base.OnCreateDialog (savedInstanceState);
-			return dialog;
+			return base.OnCreateDialog (savedInstanceState);
 		}
 	}
 }

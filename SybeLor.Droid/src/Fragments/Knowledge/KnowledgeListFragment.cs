@@ -107,7 +107,6 @@ namespace SybeLor.Droid.Fragments.Knowledge
         /// <param name="trackedActivity"></param>
         public async static void ShowKnowledgeFragment(SybeLor.Objects.Models.Knowledge knowledge, TrackedActivity trackedActivity)
         {
-            string trackTitle;
             // The handler loads the article in the current interface language before any step can
             // be read.
             KnowledgeHandler handler = new KnowledgeHandler(LocalizationExtensions.CULTURE_ID, knowledge.id, trackedActivity.GetString(Resource.String.screenname_classsession));
@@ -115,14 +114,12 @@ namespace SybeLor.Droid.Fragments.Knowledge
 
             // Articles are shown from step 1; the detail fragment is built for that step with
             // dropdown sections.
-            List<MeasurementStep> tbTypes = handler.GetAllContentBlocksForStep(1);
             MeasurementDetail detail = new MeasurementDetail(knowledge.id, step: 1, title: handler.GetTrackTitle(),isKnowledge: true);
             ActionBarHelper.SetActionBarTitle(trackedActivity.ActionBar, knowledge.Title);
 
             //track the measurement this is the kb part of the fragment
-            trackTitle = handler.GetTrackTitle();
             // Records one page view per opening, under the handler's track title.
-            trackedActivity.TrackPageView(trackTitle);
+            trackedActivity.TrackPageView(handler.GetTrackTitle());
            
             // Added to the back stack so the replaced list can come back.
             trackedActivity.FragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, detail).AddToBackStack(null).Commit();

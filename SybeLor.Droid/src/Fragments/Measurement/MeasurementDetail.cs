@@ -152,8 +152,8 @@ namespace SybeLor.Droid.Fragments.Measurement
                     {
                         // Adds the title, then the key and value row, then the generic text and
                         // image content, in that order.
-                        var title = new BlockTitle(Activity, container, block.Title);
-                        var result = new BlockResult(Activity, block, container);
+                        new BlockTitle(Activity, container, block.Title);
+                        new BlockResult(Activity, block, container);
                         disposables.AddRange(BlockGeneric.AddGenericBlockToContainer(Activity, container, block));
                         break;
                     }
@@ -168,13 +168,13 @@ namespace SybeLor.Droid.Fragments.Measurement
                     break;
                 case Objects.Enums.StepCategory.Summary: //3  
                 case Objects.Enums.StepCategory.Introduction: //5
-                    var titleTXT = new BlockTitle(Activity, container, block.Title);
+                    new BlockTitle(Activity, container, block.Title);
                     disposables.AddRange(BlockGeneric.AddGenericBlockToContainer(Activity, container, block));
                     break;
                 case Objects.Enums.StepCategory.PDF:
                     var hidePdf = new BlockToggleSection(Activity, block.Title, container, _scrollView, true);
                     // PDF blocks add no generic content, and nothing is registered for Remove.
-                    var pdfBlock = new BlockPDF((TrackedActivity)Activity, block.PdfItems, hidePdf.container);
+                    new BlockPDF((TrackedActivity)Activity, block.PdfItems, hidePdf.container);
                     break;
             }
         }

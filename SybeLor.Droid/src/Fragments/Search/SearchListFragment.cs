@@ -119,8 +119,6 @@ namespace SybeLor.Droid.Fragments.Search
 			KnowledgeHandler knowledgeHandler = new KnowledgeHandler (LocalizationExtensions.CULTURE_ID, searchResultItem.Id, Activity.GetString (Resource.String.splash_loading));
 			await knowledgeHandler.LoadKnowledge ();
 
-			List<MeasurementStep> availableSteps = knowledgeHandler.GetAllContentBlocksForStep (1);
-
 			MeasurementDetail df = new MeasurementDetail (searchResultItem.Id, 1, knowledgeHandler.GetTrackTitle(), true);
 
 			ActionBarHelper.SetActionBarTitle (Activity.ActionBar, searchResultItem.Title);
