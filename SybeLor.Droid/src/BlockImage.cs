@@ -21,29 +21,29 @@ namespace SybeLor.Droid
     {
         Context _context;
         int _stepId;
-        ImageView _vt;
-        bool _isKnow;
+        ImageView _imageView;
+        bool _isKnowledge;
         public BlockImage(Context context, MemoryStream sImg, int stepId,  ViewGroup container,bool isKnowledge=false)
         {
             LayoutInflater inflator = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService) ;
             var v = inflator.Inflate(Resource.Layout.measurement_block_image, null, true);
-             _vt = v.FindViewById<ImageView>(Resource.Id.contentImage);
+             _imageView = v.FindViewById<ImageView>(Resource.Id.contentImage);
 
-            var size = getHardwareSceenSize();
+            var size = getHardwareScreenSize();
             // Decoded near screen width to limit memory; ZoomImage decodes at full size instead.
-            _vt.SetImageBitmap(convertMemoryStreamToBitmap(sImg, size.X));
-            _vt.Click += HandleClick;
+            _imageView.SetImageBitmap(convertMemoryStreamToBitmap(sImg, size.X));
+            _imageView.Click += HandleClick;
             _context = context;
             _stepId = stepId;
-            _isKnow = isKnowledge;
+            _isKnowledge = isKnowledge;
             container.AddView(v); 
         }
 
         void HandleClick(object sender,EventArgs e)
         {
             var newActivity = new Intent(_context, typeof(ZoomImage));
-            newActivity.PutExtra("s_id", _stepId);
-            newActivity.PutExtra("is_know", _isKnow);
+            newActivity.PutExtra(ZoomImage.EXTRA_STEP_ID, _stepId);
+            newActivity.PutExtra(ZoomImage.EXTRA_STEP_ISKNOW, _isKnowledge);
             ((Activity)_context).StartActivityForResult(newActivity, 0);
         }
 
@@ -57,25 +57,24 @@ namespace SybeLor.Droid
         {
             try
              {
-                BitmapFactory.Options o2 = new BitmapFactory.Options();
-                o2.InJustDecodeBounds = true;
-                BitmapFactory.DecodeStream(sImg, null, o2);
+                BitmapFactory.Options options = new BitmapFactory.Options();
+                options.InJustDecodeBounds = true;
+                BitmapFactory.DecodeStream(sImg, null, options);
 
-                var scaleFactorX = o2.OutWidth;
-                var scaleFactorY = o2.OutHeight;
+                var imageWidth = options.OutWidth;
 
                 int scale = 1;
                 if (width != -1)
                 {
                     // Integer division, so only whole factors are used: a 2500 px wide image at
                     // width 1080 gives 2; a 1000 px one gives 0, raised to 1.
-                    scale = scaleFactorX / width;
+                    scale = imageWidth / width;
                     scale = Math.Max(scale, 1);
                 }
                     sImg.Seek(0, SeekOrigin.Begin);
-                    o2.InSampleSize = scale;
-                    o2.InJustDecodeBounds = false;
-                    var bitmap = BitmapFactory.DecodeStream(sImg, null, o2);
+                    options.InSampleSize = scale;
+                    options.InJustDecodeBounds = false;
+                    var bitmap = BitmapFactory.DecodeStream(sImg, null, options);
                     sImg.Seek(0, SeekOrigin.Begin);
                     return bitmap;
                 
@@ -93,20 +92,20 @@ namespace SybeLor.Droid
         /// Full display size in pixels for the current orientation, read from the application
         /// context.
         /// </summary>
-        public static Point getHardwareSceenSize()
+        public static Point getHardwareScreenSize()
         {
            Point dispSize = new Point();
 
-           var wM = Android.Runtime.Extensions.JavaCast<Android.Views.IWindowManager>(Android.App.Application.Context.GetSystemService(Android.App.Application.WindowService));
+           var windowManager = Android.Runtime.Extensions.JavaCast<Android.Views.IWindowManager>(Android.App.Application.Context.GetSystemService(Android.App.Application.WindowService));
 
-           wM.DefaultDisplay.GetSize(dispSize);
+           windowManager.DefaultDisplay.GetSize(dispSize);
 
            return dispSize;
         }
 
         public void Remove()
         {
-            recycleBitmapFromImageView(_vt);
+            recycleBitmapFromImageView(_imageView);
         }
 
         /// <summary>

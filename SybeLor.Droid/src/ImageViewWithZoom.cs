@@ -56,7 +56,7 @@ namespace SybeLor.Droid
         {
             base.SetImageBitmap(bm);
 
-            var size = BlockImage.getHardwareSceenSize();
+            var size = BlockImage.getHardwareScreenSize();
             // Max zoom is the longest image side over the shortest screen side, cut to one
             // decimal. For example, 3000 over 1080 gives 2.7. Never below 1. The bitmap must not
             // be null.
@@ -78,11 +78,8 @@ namespace SybeLor.Droid
                     {
                         if (!mScaleDetector.IsInProgress)
                         {
-                            var x = e.GetX();
-                            var y = e.GetY();
-
-                            mLastTouchX = x;
-                            mLastTouchY = y;
+                            mLastTouchX = e.GetX();
+                            mLastTouchY = e.GetY();
                             mActivePointerId = e.GetPointerId(0);
                         }
                         break;
@@ -91,11 +88,8 @@ namespace SybeLor.Droid
                     {
                         // Taken whether or not scaling has begun yet, so the first scaling move
                         // pans from here and not from an older gesture.
-                        var gx = mScaleDetector.FocusX;
-                        var gy = mScaleDetector.FocusY;
-
-                        mLastGestureX = gx;
-                        mLastGestureY = gy;
+                        mLastGestureX = mScaleDetector.FocusX;
+                        mLastGestureY = mScaleDetector.FocusY;
                         break;
                     }
                 case MotionEventActions.Move:

@@ -45,8 +45,7 @@ namespace SybeLor.Droid
             if (b.Tag == _btn.Tag)
             {
                 Intent intent = new Intent(_context, typeof(KnowledgeActivity));
-                // Must match KnowledgeActivity.EXTRA_KNOWLEDGE_ID, which OnCreate reads back.
-                intent.PutExtra("kid", _knowledgeId);
+                intent.PutExtra(KnowledgeActivity.EXTRA_KNOWLEDGE_ID, _knowledgeId);
                 ((Activity)_context).StartActivityForResult(intent, 0);
             }
         }
@@ -71,7 +70,7 @@ namespace SybeLor.Droid
         /// <summary>
         /// Knowledge article, loaded from the repository
         /// </summary>
-        private Knowledge _k;
+        private Knowledge _knowledge;
 
         /// <summary>
         /// Initialization
@@ -89,12 +88,11 @@ namespace SybeLor.Droid
             else
                 _knowledgeId = savedInstanceState.GetInt(EXTRA_KNOWLEDGE_ID);
 
-            RepositoryKnowledge repository;
-            repository = new RepositoryKnowledge(LocalizationExtensions.CULTURE_ID);
-            // The await returns control before the article is loaded, so OnStart can run while _k
-            // is still null; the article is then shown here once it has loaded.
-            _k = await repository.GetKnowledge(_knowledgeId);
-            KnowledgeListFragment.ShowKnowledgeFragment(_k, this);
+            RepositoryKnowledge repository = new RepositoryKnowledge(LocalizationExtensions.CULTURE_ID);
+            // The await returns control before the article is loaded, so OnStart can run while
+            // _knowledge is still null; the article is then shown here once it has loaded.
+            _knowledge = await repository.GetKnowledge(_knowledgeId);
+            KnowledgeListFragment.ShowKnowledgeFragment(_knowledge, this);
 
             // The home button itself stays disabled while the up arrow shows; any menu item closes
             // the screen.
@@ -143,8 +141,8 @@ namespace SybeLor.Droid
             base.OnStart();
 
             // Replace with our fragment, once the article has loaded.
-            if (_k != null)
-                KnowledgeListFragment.ShowKnowledgeFragment(_k, this);
+            if (_knowledge != null)
+                KnowledgeListFragment.ShowKnowledgeFragment(_knowledge, this);
         }
 	}
 }

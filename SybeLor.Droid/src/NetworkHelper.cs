@@ -17,7 +17,7 @@ namespace SybeLor.Droid
     {
         public static bool IsNetworkAvailable()
         {
-            var connectivityManager = (ConnectivityManager)Application.Context.GetSystemService("connectivity");
+            var connectivityManager = (ConnectivityManager)Application.Context.GetSystemService(Context.ConnectivityService);
             NetworkInfo activeConnection = connectivityManager.ActiveNetworkInfo;
             // No active network counts as unavailable, the same as a disconnected one.
             return (activeConnection != null) && activeConnection.IsConnected;
