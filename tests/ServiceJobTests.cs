@@ -7,11 +7,11 @@ namespace SybeLor.Tests
 {
     /// <summary>The jobs that reach the request service, push, the language switch and the offline paths.</summary>
     [Collection("servers")]
-    public class RemainingJobTests
+    public class ServiceJobTests
     {
         readonly ServersFixture servers;
 
-        public RemainingJobTests(ServersFixture servers) { this.servers = servers; }
+        public ServiceJobTests(ServersFixture servers) { this.servers = servers; }
 
         static App OpenPdfDialog(App app)
         {
