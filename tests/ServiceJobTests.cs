@@ -49,6 +49,8 @@ namespace SybeLor.Tests
             var app = App.StartIn("btnNewsLetter");
             Assert.Contains("(error: Please enter a valid e-mail address)", app.Do("type emailText not-an-address", "done emailText"));
             Assert.DoesNotContain(ServersFixture.Requests, r => r.Contains("not-an-address"));
+            app.Do("type emailText ana.berg@mail.example", "done emailText");
+            Assert.Contains("request-service: SendEmail Email=ana.berg@mail.example Newsletter=false CultureId=1", ServersFixture.Requests);
 
             var stored = app.Do("type emailText news@example.com", "done emailText");
             Assert.Contains("request-service: SendEmail Email=news@example.com Newsletter=false CultureId=1", ServersFixture.Requests);

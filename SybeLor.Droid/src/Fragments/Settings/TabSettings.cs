@@ -278,7 +278,7 @@ namespace SybeLor.Droid.Fragments.Settings
             {
                 return true;
             }
-			Regex regex = new Regex(@"^[A-Z0-9a-z._%+-]+@[A-Za-z0-9.-]+\.[A-Za-z]{2,4}$");
+			Regex regex = new Regex(@"^[A-Z0-9a-z._%+-]+@[A-Za-z0-9.-]+\.[A-Za-z]{2,}$");
 
 			return regex.IsMatch(email);
 		}
